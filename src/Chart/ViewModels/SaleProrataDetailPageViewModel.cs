@@ -1,0 +1,19 @@
+using chart.Infrastructure;
+using chart.Models;
+using chart.Services;
+using Prism.Commands;
+using Prism.Navigation;
+using Prism.Services;
+
+namespace chart.ViewModels
+{
+    public class SaleProrataDetailPageViewModel : NavigationViewModelBase
+    {
+
+        public SaleProrataDetailPageViewModel(IDeviceService deviceService, INavigationService navigationService, IPageDialogService pageDialogService) : base(deviceService, navigationService, pageDialogService)
+        {
+
+
+        }
+    }
+}

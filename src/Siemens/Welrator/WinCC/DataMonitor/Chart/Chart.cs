@@ -517,9 +517,8 @@ namespace Siemens.Welrator.WinCC.DataMonitor.Chart
             this.ScaleStepsInPixel.Clear();
 
             // Number of decimals for labels: a step of 0.01 gives Log10 of -2 and two decimals, a
-            // step of 1 or more gives none. Convert.ToInt32 rounds, so a step of 2.5 gives a Log10
-            // of about 0.4 and also no decimals.
-            int exponent = Convert.ToInt32(Math.Log10(Convert.ToDouble(this.StepDigits)));
+            // step of 0.5 gives one, a step of 1 or more gives none.
+            int exponent = Convert.ToInt32(Math.Floor(Math.Log10(Convert.ToDouble(this.StepDigits))));
 
             if (exponent > 0)
             {

@@ -109,6 +109,7 @@ namespace Siemens.Welrator.WinCC.DataMonitor.Chart
       // No labels are drawn without a time zone, and no scale steps are added.
       if (this.LocalTimeZone == null)
         return;
+      this.ScaleStepsInPixel.Clear();
 
       string scaleDate = "yyyy-MM-dd\nHH:mm:ss";
       StringFormat format = new StringFormat();

@@ -1410,7 +1410,7 @@ namespace Chart
 
             // The icon is loaded by a path relative to the working directory, two levels up. It is
             // found only when the program runs from a folder laid out that way.
-            Bitmap img1 = new Bitmap("..\\..\\Resources\\030201.png");               //加载图标原图，并获取原图长宽
+            Bitmap img1 = new Bitmap("../../Resources/030201.png");               //加载图标原图，并获取原图长宽
             int widthphoto = img1.Width, heightphoto = img1.Height;
             // Width of one icon drawn Length tall. Example: 40 tall, 100×50 source gives 80.
             int new_Per_Width = Length * heightphoto / widthphoto;
@@ -1619,7 +1619,7 @@ namespace Chart
             mSpace = mTSet.Space;
             mSpacex = mLaSet.Space;
 
-            Bitmap img1 = new Bitmap("..\\..\\Resources\\030201.png");               //加载图标原图，并获取原图长宽
+            Bitmap img1 = new Bitmap("../../Resources/030201.png");               //加载图标原图，并获取原图长宽
             int widthphoto = img1.Width, heightphoto = img1.Height;
             int new_Per_Width = Length * widthphoto / heightphoto;
 
@@ -1796,7 +1796,7 @@ namespace Chart
             int mSpace = mTSet.Space;
             int mSpacex = mLaSet.Space;
 
-            Bitmap img1 = new Bitmap("..\\..\\Resources\\030202.png");               //加载图标原图，并获取原图长宽
+            Bitmap img1 = new Bitmap("../../Resources/030202.png");               //加载图标原图，并获取原图长宽
             int widthphoto = img1.Width, heightphoto = img1.Height;
             // Scale that makes the icon Length wide. Heights use the same factor so the shape is
             // kept.
@@ -1998,7 +1998,7 @@ namespace Chart
             mSpace = mTSet.Space;
             mSpacex = mLaSet.Space;
 
-            Bitmap img1 = new Bitmap("..\\..\\Resources\\030204.png");               //加载图标原图，并获取原图长宽
+            Bitmap img1 = new Bitmap("../../Resources/030204.png");               //加载图标原图，并获取原图长宽
             int widthphoto = img1.Width, heightphoto = img1.Height;
             double Per_Height = (double)Length / heightphoto;
             int new_Per_Width = Length * widthphoto / heightphoto;
@@ -2103,7 +2103,7 @@ namespace Chart
             {
                 // A fresh copy of the icon is loaded for each item, because its pixels are
                 // recoloured in place with that item's colour.
-                Bitmap img = new Bitmap("..\\..\\Resources\\030204.png");
+                Bitmap img = new Bitmap("../../Resources/030204.png");
                 Rectangle bounds = new Rectangle(0, 0, img.Width, img.Height);
                 BitmapData targetData = img.LockBits(bounds, ImageLockMode.ReadWrite, img.PixelFormat);
                 IntPtr begin = targetData.Scan0;

@@ -33,7 +33,7 @@ namespace Chart
 
             iSpaceLT = System.Convert.ToInt32(txtTitleSpace.Text);//图标题
             iLabelH = System.Convert.ToInt32(txtLabelSpace.Text);//标签间按钮
-            Bitmap imgLabel = new Bitmap(@"..\..\Resources\030401.png");
+            Bitmap imgLabel = new Bitmap(@"../../Resources/030401.png");
             int wImg, hImg;//（花瓶）图片宽、高
             int hDraw = 22;//（花瓶）增量高
             wImg = imgLabel.Width;
@@ -256,7 +256,7 @@ namespace Chart
 
             iSpaceLT = System.Convert.ToInt32(txtTitleSpace.Text);//图标题
             iLabelH = System.Convert.ToInt32(txtLabelSpace.Text);//标签间按钮
-            Bitmap imgLabel = new Bitmap(@"..\..\Resources\030402.png");
+            Bitmap imgLabel = new Bitmap(@"../../Resources/030402.png");
             int wImg, hImg;//（花瓶）图片宽、高
             int hDraw = 53;//（花瓶）增量高
             wImg = imgLabel.Width;

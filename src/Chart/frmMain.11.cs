@@ -503,13 +503,13 @@ namespace Chart
                 // it later would leave it out of the shown image.
                 mygraph.DrawString(strTitle, this.txtTitleFont.Font, new SolidBrush(ACTIVECOLORGLOBAL), toptitlePoint);
             }
-            picChart.Image = AcquireRectangleImage(oBmp, new Rectangle(tltopLeft.X, tltopLeft.Y, picChart.Width, picChart.Height));
             Font labelfont = new Font("宋体", picWidth / 15);
             if (!blReg)
             {
-                mygraph.MeasureString("本图由不凡统计图作成", labelfont);
-                mygraph.DrawString("本图由不凡统计图制作", labelfont, new SolidBrush(System.Drawing.Color.FromArgb(120, System.Drawing.Color.Black)), new PointF(picChart.Width, picChart.Height / 2));
+                SizeF sizeMark = mygraph.MeasureString("本图由不凡统计图作成", labelfont);
+                mygraph.DrawString("本图由不凡统计图制作", labelfont, new SolidBrush(System.Drawing.Color.FromArgb(120, System.Drawing.Color.Black)), new PointF(tltopLeft.X + (picChart.Width - sizeMark.Width) / 2, tltopLeft.Y + picChart.Height / 2));
             }
+            picChart.Image = AcquireRectangleImage(oBmp, new Rectangle(tltopLeft.X, tltopLeft.Y, picChart.Width, picChart.Height));
 
         }
         #endregion

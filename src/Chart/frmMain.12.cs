@@ -251,14 +251,14 @@ namespace Chart
 				g1.DrawString(drawString, txtTitleFont.Font, new SolidBrush(TitleColor), TitleStartPoint);
 
 			
-			picChart.Image = AcquireRectangleImage(b1, new Rectangle(DrawStartPoint.X, DrawStartPoint.Y, picChart.Width, picChart.Height));
 
 			Font f12 = new Font("宋体", chartWidth / 15);
 			if (!frmMain.blReg)
 			{
 				SizeF strSizeF1 = g1.MeasureString("本图由不凡统计图作成", f12);
-				g1.DrawString("本图由不凡统计图制作", f12, new SolidBrush(Color.FromArgb(120, Color.Black)), new PointF(picChart.Width, picChart.Height/2));
+				g1.DrawString("本图由不凡统计图制作", f12, new SolidBrush(Color.FromArgb(120, Color.Black)), new PointF(DrawStartPoint.X + (picChart.Width - strSizeF1.Width) / 2, DrawStartPoint.Y + picChart.Height / 2));
 			}
+			picChart.Image = AcquireRectangleImage(b1, new Rectangle(DrawStartPoint.X, DrawStartPoint.Y, picChart.Width, picChart.Height));
 		}
 		/// <summary>
 		/// Draws the picture-outline fill chart. Each item is the outline from the path file,

@@ -37,7 +37,7 @@ namespace Chart
             kCenter = Convert.ToInt32(txtTitleSpace.Text);
             arrsum = Convert.ToInt32(txtLabelSpace.Text);
             Graphics g = CreateGraphics();
-            SizeF sizestr = frmMain.GetTextBounds(txtLabelFont.Font, StringFormat.GenericTypographic, "统计图高度基准");
+            SizeF sizestr = GetTextBounds(txtLabelFont.Font, StringFormat.GenericTypographic, "统计图高度基准");
             string[] seriestxts = new string[gridView1.RowCount];
             string[] seriestxtv = new string[gridView1.RowCount];
             double[] seriesvalues = new double[gridView1.RowCount];
@@ -206,7 +206,7 @@ namespace Chart
                 gChar.ResetTransform();
                 // The measure is done without a transform, so the widths used for placement are in
                 // unrotated pixels.
-                sizestr = frmMain.GetTextBounds(txtLabelFont.Font, StringFormat.GenericTypographic, seriestxtv[i] + " - " + seriestxts[i]);
+                sizestr = GetTextBounds(txtLabelFont.Font, StringFormat.GenericTypographic, seriestxtv[i] + " - " + seriestxts[i]);
                 DrawStrError dserr_1 = MyFunction.DrawStringError(txtLabelFont.Font);
                 if (cmbLabelPosition.SelectedIndex == 0)
                 {
@@ -407,14 +407,14 @@ namespace Chart
             arrsum = Convert.ToInt32(txtLabelSpace.Text);
             // The icon files are loaded by a path relative to the working directory, so they are
             // found only when the program runs from a folder two levels below the project.
-            Bitmap bitmap_1 = new Bitmap("..\\..\\Resources\\car0.png");
-            Bitmap bitmap_2 = new Bitmap("..\\..\\Resources\\car1.png");
+            Bitmap bitmap_1 = new Bitmap("../../Resources/car0.png");
+            Bitmap bitmap_2 = new Bitmap("../../Resources/car1.png");
             int mage_width = bitmap_1.Width;
             int mage_height = bitmap_1.Height;
             IntPtr ptr, ptr_1;
             int bytes, bytes_1;
             Graphics g1 = this.CreateGraphics();
-            SizeF sizestr = frmMain.GetTextBounds(txtLabelFont.Font, StringFormat.GenericTypographic, "统计图高度基准");
+            SizeF sizestr = GetTextBounds(txtLabelFont.Font, StringFormat.GenericTypographic, "统计图高度基准");
             string[] ptype = new string[gridView1.RowCount];            
             float[] pnum = new float[gridView1.RowCount];
             Color[] pcolor = new Color[gridView1.RowCount];            

@@ -49,13 +49,13 @@ namespace Chart
             // Both pictures are loaded by a path relative to the working directory, so this only
             // finds them when the program runs from a folder two levels under the one holding
             // Resources.
-            Bitmap headImage = new Bitmap(@"..\..\Resources\030202-1.png");
+            Bitmap headImage = new Bitmap(@"../../Resources/030202-1.png");
             int headImageWidth = headImage.Width;
             int headImageHeight = headImage.Height;
             // The head is scaled to the bar height keeping its aspect ratio; e.g. a 60x120 picture
             // at barHeight 30 gives headWidth 15. Integer division truncates.
             headWidth = (barHeight * headImageWidth) / headImageHeight;
-            Bitmap unitImage = new Bitmap(@"..\..\Resources\030202-2.png");
+            Bitmap unitImage = new Bitmap(@"../../Resources/030202-2.png");
             int unitImageWidth = unitImage.Width;
             int unitImageHeight = unitImage.Height;
             unitWidth = (barHeight * unitImageWidth) / unitImageHeight;
@@ -253,7 +253,7 @@ namespace Chart
             Color titleColor = this.clrFontTitle.Color;
             titleSpace = Convert.ToInt32(this.txtTitleSpace.Text);
             labelSpace = Convert.ToInt32(this.txtLabelSpace.Text);
-            Bitmap original = new Bitmap(@"..\..\Resources\030203.png");
+            Bitmap original = new Bitmap(@"../../Resources/030203.png");
             int imageWidth = original.Width;
             int imageHeight = original.Height;
             // Scale from source pixels to drawn pixels, used to map the fixed source coordinates
@@ -457,7 +457,7 @@ namespace Chart
             Color titleColor = this.clrFontTitle.Color;
             titleSpace = Convert.ToInt32(this.txtTitleSpace.Text);
             labelSpace = Convert.ToInt32(this.txtLabelSpace.Text);
-            Bitmap original = new Bitmap(@"..\..\Resources\030104.png");
+            Bitmap original = new Bitmap(@"../../Resources/030104.png");
             int imageWidth = original.Width;
             int imageHeight = original.Height;
             // Here the icon width is the input and the row height follows the picture's aspect

@@ -42,7 +42,7 @@ namespace Chart
             X = Convert.ToInt32(txtTitleSpace.Text);
             YS = Convert.ToInt32(txtLabelSpace.Text);
 
-            Bitmap image1 = new Bitmap("..\\..\\Resources\\030105.png");
+            Bitmap image1 = new Bitmap("../../Resources/030105.png");
             int width1 = image1.Width;
             int height1 = image1.Height;
             // The icon is scaled to height AA3 while keeping its aspect ratio; fn1W is the scaled
@@ -380,8 +380,8 @@ namespace Chart
             X = Convert.ToInt32(txtTitleSpace.Text);
             YSL = Convert.ToInt32(txtLabelSpace.Text);
 
-            Bitmap image1 = new Bitmap("..\\..\\Resources\\030301-1.png");
-            Bitmap image2 = new Bitmap("..\\..\\Resources\\030301-2.png");
+            Bitmap image1 = new Bitmap("../../Resources/030301-1.png");
+            Bitmap image2 = new Bitmap("../../Resources/030301-2.png");
 
             //然后得到合理的输出图形  
             int width1 = image1.Width;

@@ -31,8 +31,8 @@ namespace Chart
             labelspace = Convert.ToInt32(txtLabelSpace.Text);
             Color color = clrFontTitle.Color;
             //读取图片
-            Bitmap pic = new Bitmap(@"..\..\Resources\030302.png");
-            Bitmap pic1 = new Bitmap(@"..\..\Resources\030302-3.png");
+            Bitmap pic = new Bitmap(@"../../Resources/030302.png");
+            Bitmap pic1 = new Bitmap(@"../../Resources/030302-3.png");
             int OriginalWidth = pic.Width;
             int OriginalHeight = pic.Height;
             nPicWidth = Convert.ToInt32(((TextEdit)tabNavigationPage1.Controls.Find("TextA4", true)[0]).Text);
@@ -304,7 +304,7 @@ namespace Chart
             labelspace = Convert.ToInt32(txtLabelSpace.Text);
             Color color = clrFontTitle.Color;
             //读取图片
-            Bitmap pic = new Bitmap(@"..\..\Resources\030303.png");
+            Bitmap pic = new Bitmap(@"../../Resources/030303.png");
             // These are the source-pixel offsets of each stacked icon in drawing order, and they
             // are scaled by fPicZoomRatio. startW stops growing after index 3, so the stack is
             // never wider than four icon steps.

@@ -32,7 +32,7 @@ namespace Chart
             Color titleColor = clrFontTitle.Color;
             deltaLeft = Convert.ToInt32(txtTitleSpace.Text);
              Convert.ToInt32(txtLabelSpace.Text);
-            Bitmap bmp0 = new Bitmap(@"..\..\Resources\030501.png");
+            Bitmap bmp0 = new Bitmap(@"../../Resources/030501.png");
             int w = bmp0.Width;
             int h = bmp0.Height;
             // This Graphics is used only to measure the title text.
@@ -253,7 +253,7 @@ namespace Chart
             Color titleColor = clrFontTitle.Color;
             deltaLeft = Convert.ToInt32(txtTitleSpace.Text);//标题和下面的图的间距
             int i2 = Convert.ToInt32(txtLabelSpace.Text); //标签和上面的图之间的间距
-            Bitmap bmp0 = new Bitmap(@"..\..\Resources\030602.png");
+            Bitmap bmp0 = new Bitmap(@"../../Resources/030602.png");
             int w4 = bmp0.Width;
             int h4 = bmp0.Height;
             // This keeps the source image's aspect ratio at the chosen height. For example, a

@@ -43,7 +43,7 @@ namespace Chart
 
             // The path is relative to the working directory, so the image only loads when the
             // process starts two levels below the project folder.
-            Bitmap bitChina = new Bitmap("..\\..\\Resources\\040101.png");
+            Bitmap bitChina = new Bitmap("../../Resources/040101.png");
 
 
             TopMargin = Convert.ToInt32(txtTopMargin.Text);
@@ -261,7 +261,7 @@ namespace Chart
             const int ConstHeightFrom = 1560;
 
 
-            Bitmap bitChina = new Bitmap("..\\..\\Resources\\040102.png");
+            Bitmap bitChina = new Bitmap("../../Resources/040102.png");
 
 
             TopMargin = Convert.ToInt32(txtTopMargin.Text);

@@ -1666,7 +1666,6 @@ namespace Chart
             this.button1.Text = "button1";
             this.button1.UseVisualStyleBackColor = true;
             this.button1.Visible = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
             //
             // pictureBox1
             //
@@ -1726,7 +1725,6 @@ namespace Chart
             this.button4.Text = "曲线";
             this.button4.UseVisualStyleBackColor = true;
             this.button4.Visible = false;
-            this.button4.Click += new System.EventHandler(this.button4_Click);
             //
             // officeNavigationBar1
             //
@@ -1751,7 +1749,6 @@ namespace Chart
             this.officeNavigationBar1.TabIndex = 29;
             this.officeNavigationBar1.Text = "officeNavigationBar1";
             this.officeNavigationBar1.ItemClick += new DevExpress.XtraBars.Navigation.NavigationBarItemClickEventHandler(this.officeNavigationBar1_ItemClick);
-            this.officeNavigationBar1.Click += new System.EventHandler(this.officeNavigationBar1_Click_1);
             //
             // navigationBar_Open
             //

@@ -36,7 +36,7 @@ namespace Chart {
             heightText = System.Convert.ToInt32(txtLabelSpace.Text);
             // The path is relative to the working directory, so this only resolves when the
             // program runs two folders below the project root.
-            Bitmap bitmap = new(@"..\..\Resources\030701.png");
+            Bitmap bitmap = new(@"../../Resources/030701.png");
             int bmapWidth = bitmap.Width;
             int bmapHeight = bitmap.Height;
             int w; ;
@@ -240,7 +240,7 @@ namespace Chart {
             Color titleColor = clrFontTitle.Color;
             int titleSpace = System.Convert.ToInt32(txtTitleSpace.Text);
             heightText = System.Convert.ToInt32(txtLabelSpace.Text);
-            Bitmap bitmap = new(@"..\..\Resources\030702.png");
+            Bitmap bitmap = new(@"../../Resources/030702.png");
             int bmapWidth = bitmap.Width;
             int bmapHeight = bitmap.Height;
             int ctWidthY = akY / bmapHeight;

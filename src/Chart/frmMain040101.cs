@@ -24,7 +24,7 @@ namespace Chart {
             int yaHeigt = 0;
             double mapWidth = 2090;
             double mapHeight = 1560;
-            Bitmap bitMap = new(@"..\..\Resources\040101.png");
+            Bitmap bitMap = new(@"../../Resources/040101.png");
             int bmapWidth = bitMap.Width;
             int bmapHeight = bitMap.Height;
             topMargin = System.Convert.ToInt32(txtTopMargin.Text);

@@ -44,7 +44,7 @@ namespace Chart
                 {
                     str_KeCode = fileReader.ReadLine() ?? "";
                 }
-                blReg = str_KeCode.IndexOf("C9-HN") >= 0 && str_KeCode.IndexOf("B") >= 0;
+                blReg = frmReg.KeyPasses(str_KeCode);
             }
 
             acE010101_Click(this, e);

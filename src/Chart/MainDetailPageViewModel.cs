@@ -211,6 +211,20 @@ namespace chart
 
                     try
                     {
+                        if (proformaInvoicesurl != null)
+                        {
+                            List<Wise> Pconferencet = await _genericRestClientProforma.GetAsync(proformaInvoicesurl);
+                            ProformaInvoiceslist = new ObservableCollection<Wise>(Pconferencet);
+                            ProformaInvoicescount = Pconferencet.Count;
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        Crashes.TrackError(ex);
+                    }
+
+                    try
+                    {
 
                         // The sales list drives the section shown by uservisible.
                         if (saleswiseurl != null)

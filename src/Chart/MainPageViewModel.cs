@@ -411,7 +411,6 @@ namespace chart
                         try
                         {
 
-                            // The proforma list and count are only loaded on this page.
                             List<Wise> Pconferencet = await _genericRestClientProforma.GetAsync(proformaInvoicesurl);
                             ProformaInvoiceslist = new ObservableCollection<Wise>(Pconferencet);
                             ProformaInvoicescount = Pconferencet.Count;

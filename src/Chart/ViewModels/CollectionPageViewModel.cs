@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using chart.Mode;
 using chart.Help;
 using System.Linq;
 using Prism.Commands;

@@ -1,6 +1,5 @@
 using chart.Help;
 using chart.Infrastructure;
-using chart.Infrastructure.Extensions;
 using chart.Services;
 using Microsoft.AppCenter.Crashes;
 using Newtonsoft.Json;

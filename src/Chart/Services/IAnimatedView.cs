@@ -1,0 +1,10 @@
+namespace chart.Services
+{
+    /// <summary>
+    /// A walkthrough slide that starts its animation when it is shown.
+    /// </summary>
+    public interface IAnimatedView
+    {
+        void StartAnimation();
+    }
+}

@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace chart.Views
+{
+    public partial class LandingPage : ContentPage
+    {
+        public LandingPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

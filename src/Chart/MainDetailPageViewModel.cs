@@ -211,12 +211,9 @@ namespace chart
 
                     try
                     {
-                        if (proformaInvoicesurl != null)
-                        {
-                            List<Wise> Pconferencet = await _genericRestClientProforma.GetAsync(proformaInvoicesurl);
-                            ProformaInvoiceslist = new ObservableCollection<Wise>(Pconferencet);
-                            ProformaInvoicescount = Pconferencet.Count;
-                        }
+                        List<Wise> Pconferencet = await _genericRestClientProforma.GetAsync(proformaInvoicesurl);
+                        ProformaInvoiceslist = new ObservableCollection<Wise>(Pconferencet);
+                        ProformaInvoicescount = Pconferencet.Count;
                     }
                     catch (Exception ex)
                     {

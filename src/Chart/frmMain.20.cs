@@ -128,7 +128,7 @@ namespace Chart
                 gpath.AddLine(point1, point3);
                 gpath.AddLine(point3, point2);
                 g1.DrawPath(new Pen(Color.White), gpath);
-
+                gpath.CloseFigure();
                 Region rg = new Region(gpath);
                 // The clip rectangle's bottom sits at l3+w2, the bottom of the inner circle, and
                 // grows upward by h1. Intersecting it with the inner path fills the shape from the

@@ -133,14 +133,15 @@ public class ChartProgramTests : IDisposable
     /// <summary>Pixels of the chart that belong to a row: those that change when only that row's colour changes.</summary>
     int Footprint(string element, int row)
     {
-        Cell(row, "gridColumn2", Colours[row]);
-        Choose(element);
-        Bitmap a = Picture;
-        Cell(row, "gridColumn2", "#804020");
-        Bitmap b = null;
-        for (int i = 0; i < 5 && (b == null || b.Size != a.Size); i++)
+        Bitmap a = null, b = null;
+        for (int i = 0; i < 5 && (a == null || b.Size != a.Size); i++)
         {
-            Choose(element); // some pictographs place their tiles at random: draw again until the size matches
+            // 030401 now and then comes out a pixel narrower: draw both again until the sizes match
+            Cell(row, "gridColumn2", Colours[row]);
+            Choose(element);
+            a = Picture;
+            Cell(row, "gridColumn2", "#804020");
+            Choose(element);
             b = Picture;
         }
         Cell(row, "gridColumn2", Colours[row]);
@@ -195,6 +196,14 @@ public class ChartProgramTests : IDisposable
     {
         foreach (string element in new[] { "acE030101", "acE030401", "acE030601", "acE030701" })
             AssertFootprintGrows(element);
+        // 030501 fills each oil level in black (the labels add a few black pixels)
+        Cell(3, "gridColumn1", "80");
+        Choose("acE030501");
+        int low = Count(Picture, Color.Black);
+        Cell(3, "gridColumn1", "140");
+        Choose("acE030501");
+        int high = Count(Picture, Color.Black);
+        Assert.True(high > low + 1000, low + " -> " + high);
     }
 
     [Fact]
@@ -230,6 +239,31 @@ public class ChartProgramTests : IDisposable
         {
             File.Delete(file);
             frmMain.str_KeCode = "";
+        }
+    }
+
+    [Fact]
+    public void RegisterDialog_ShowsTheDiskMachineCode_CopiesIt_AndRefusesAWrongKey()
+    {
+        // GetMACID transforms the serial of the first disk (Win32_PhysicalMedia), here as Linux reports it
+        string disk = Directory.GetDirectories("/sys/block").OrderBy(d => d).First(d => Directory.Exists(d + "/device"));
+        string serial = File.ReadAllText(new[] { disk + "/serial", disk + "/device/serial" }.First(File.Exists)).Trim();
+        using (frmReg reg = new frmReg())
+        {
+            reg.Show();
+            Application.DoEvents();
+            T RegGet<T>(string field) => (T)typeof(frmReg).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(reg);
+            string code = RegGet<TextEdit>("txtMACID").Text;
+            Assert.NotEmpty(code);
+            Assert.Equal(serial.ToUpper().Replace("-", "").Replace("O", "P"), code);
+            RegGet<Button>("cmdCopy").PerformClick();
+            Assert.Equal(code, Clipboard.GetText());
+            RegGet<TextEdit>("txtKey").Text = "C9-0000";
+            string message = null;
+            WithDialog(() => RegGet<Button>("cmdOK").PerformClick(), dialog =>
+                message = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog));
+            Assert.Equal("输入的注册码有错误。", message);
+            Assert.False(frmMain.blReg);
         }
     }
 

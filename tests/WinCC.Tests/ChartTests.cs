@@ -106,6 +106,23 @@ public class ChartTests
     string[] labels = axis.ScaleStepsInPixel.Select(p => Pixels(bitmap, new Rectangle(0, (int)p - height / 2, axis.Width - 8, height))).ToArray();
     Assert.Equal(7, labels.Length);
     Assert.Equal(labels.Length, labels.Distinct().Count());
+
+    // a step of 2.5 keeps its decimal: the top label of 0..24 is as wide as "22.5" drawn in the same font
+    axis = new ValueAxis(300, 0, 24) { VanishedLimits = false, StepDigits = 2.5m };
+    bitmap = axis.DrawBitmap();
+    using (Bitmap text = new Bitmap(axis.Width, height))
+    {
+      using (Graphics g = Graphics.FromImage(text))
+        g.DrawString("22.5", axis.LabelFont, Brushes.Black, 0, 0);
+      int top = (int)axis.ScaleStepsInPixel[0] - height / 2;
+      Assert.InRange(InkWidth(bitmap, new Rectangle(0, top, axis.Width - 8, height)), InkWidth(text, new Rectangle(0, 0, axis.Width, height)) - 1, InkWidth(text, new Rectangle(0, 0, axis.Width, height)) + 1);
+    }
+  }
+
+  static int InkWidth(Bitmap bitmap, Rectangle r)
+  {
+    int[] ink = Enumerable.Range(r.Left, r.Width).Where(x => Pixels(bitmap, new Rectangle(x, r.Top, 1, r.Height)).Contains('#')).ToArray();
+    return ink.Last() - ink.First() + 1;
   }
 
   static string Pixels(Bitmap bitmap, Rectangle r)

@@ -516,17 +516,13 @@ namespace Siemens.Welrator.WinCC.DataMonitor.Chart
 
             this.ScaleStepsInPixel.Clear();
 
-            // Number of decimals for labels: a step of 0.01 gives Log10 of -2 and two decimals, a
-            // step of 0.5 gives one, a step of 1 or more gives none.
-            int exponent = Convert.ToInt32(Math.Floor(Math.Log10(Convert.ToDouble(this.StepDigits))));
+            // Number of decimals for labels: as many as the step has, so a step of 0.5 or 2.5
+            // gives one, 0.025 three, a whole step none.
+            int exponent = 0;
 
-            if (exponent > 0)
+            for (decimal step = this.StepDigits; step != decimal.Truncate(step); step *= 10)
             {
-                exponent = 0;
-            }
-            else
-            {
-                exponent = exponent * -1;
+                exponent++;
             }
 
             // Walks down from the top step to MinLimit and records each tick's pixel; the trend

@@ -211,9 +211,12 @@ namespace chart
 
                     try
                     {
-                        List<Wise> Pconferencet = await _genericRestClientProforma.GetAsync(proformaInvoicesurl);
-                        ProformaInvoiceslist = new ObservableCollection<Wise>(Pconferencet);
-                        ProformaInvoicescount = Pconferencet.Count;
+                        if (proformaInvoicesurl != null)
+                        {
+                            List<Wise> Pconferencet = await _genericRestClientProforma.GetAsync(proformaInvoicesurl);
+                            ProformaInvoiceslist = new ObservableCollection<Wise>(Pconferencet);
+                            ProformaInvoicescount = Pconferencet.Count;
+                        }
                     }
                     catch (Exception ex)
                     {

@@ -1,6 +1,7 @@
 // Stand-in for CarouselView.FormsPlugin.Abstractions.CarouselViewControl (the CarouselView plugin for
 // Xamarin.Forms), which no registry serves. A plain content view that shows the item of ItemsSource at
-// Position and raises PositionSelected when Position changes, as a swipe does on a device.
+// Position and raises PositionSelected when it first shows its items (Position is then selected) and when
+// Position changes, as a swipe does on a device.
 using System;
 using System.Collections;
 using System.Linq;
@@ -8,7 +9,7 @@ using Xamarin.Forms;
 
 namespace CarouselView.FormsPlugin.Abstractions
 {
-    public enum CarouselViewOrientation { Horizontal, Vertical }
+    public enum CarouselViewOrientation { Horizontal }
 
     public class PositionSelectedEventArgs : EventArgs
     {
@@ -18,7 +19,7 @@ namespace CarouselView.FormsPlugin.Abstractions
     public class CarouselViewControl : ContentView
     {
         public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(CarouselViewControl), null,
-            propertyChanged: (b, o, n) => ((CarouselViewControl)b).ShowCurrent());
+            propertyChanged: (b, o, n) => ((CarouselViewControl)b).OnItemsSourceChanged(o, n));
         public static readonly BindableProperty PositionProperty = BindableProperty.Create(nameof(Position), typeof(int), typeof(CarouselViewControl), 0, BindingMode.TwoWay,
             propertyChanged: (b, o, n) => ((CarouselViewControl)b).OnPositionChanged((int)n));
         public static readonly BindableProperty OrientationProperty = BindableProperty.Create(nameof(Orientation), typeof(CarouselViewOrientation), typeof(CarouselViewControl), CarouselViewOrientation.Horizontal);
@@ -34,6 +35,12 @@ namespace CarouselView.FormsPlugin.Abstractions
         public Color IndicatorsTintColor { get => (Color)GetValue(IndicatorsTintColorProperty); set => SetValue(IndicatorsTintColorProperty, value); }
 
         public event EventHandler<PositionSelectedEventArgs> PositionSelected;
+
+        void OnItemsSourceChanged(object oldValue, object newValue)
+        {
+            if (oldValue == null && newValue != null) OnPositionChanged(Position);
+            else ShowCurrent();
+        }
 
         void OnPositionChanged(int position)
         {

@@ -115,9 +115,9 @@ namespace CrmServer
                 case "usermastersmis/0":
                     var reg = Credentials(request);
                     return data["Registrations"].Where(u => Is((string)u["UserName"], reg[0]) && (string)u["Password"] == reg[1])
-                        .Select(u => new { UserName = (string)u["UserName"], IPAddress = Host((string)u["IPAddress"]) }).ToList();
+                        .Select(u => new { IPAddress = Host((string)u["IPAddress"]) }).ToList();
                 case "virtualpath/0": return Host((string)data["VirtualPath"]);
-                case "landing/4": return Landing(Date(a[0]), Date(a[1]), Days(a[2]), Days(a[3]));
+                case "landing/4": return Landing(Date(a[0]), Date(a[1]));
                 case "outstandingclientlist/0": return Outstanding();
                 case "clientwiseinvoice/3": return Group(Records("MediaBilling", a[0], a[1], "Client", a[2]), "Month");
                 case "clientwiseproforma/3": return Group(Records("Proforma", a[0], a[1], "Client", a[2]), "Month");
@@ -178,19 +178,15 @@ namespace CrmServer
 
         string NameOf(string list, long id) => (string)data[list].FirstOrDefault(x => (long)x["ID"] == id)?["Name"] ?? id.ToString(Inv);
 
-        List<object> Landing(DateTime from, DateTime to, int bookingDays, int proposalDays)
+        // The figures the landing page shows: campaign value and payments of the range, occupancy of all sites.
+        List<object> Landing(DateTime from, DateTime to)
         {
             decimal Sum(string module) => data["Records"][module].Where(r => (DateTime)r["Date"] >= from && (DateTime)r["Date"] <= to).Sum(r => (decimal)r["Amount"]);
             var cells = data["Occupancy"];
             return new List<object> { new {
-                InvoiceValue = Sum("MediaBilling"), ProformaValue = Sum("Proforma"), CampaignValue = Sum("Campaign"),
-                CollectionValue = Sum("Collection"), CreditNoteValue = Sum("CNProrata"), POPendingValue = Sum("POPending"),
-                SalesProrataValue = Sum("SalesProrata"),
+                CampaignValue = Sum("Campaign"),
                 PaymentsValue = Receipts(from, to).Sum(r => r.ReceivedAmount),
-                OutstandingValue = Outstanding().Sum(o => o.Outstanding),
-                OccupancyValue = Percent(cells.Sum(c => (int)c["Booked"]), cells.Sum(c => (int)c["Sites"])),
-                BookingCount = Media("LastBookedDate", bookingDays).Count(),
-                ProposalCount = Media("LastProposedDate", proposalDays).Count() } };
+                OccupancyValue = Percent(cells.Sum(c => (int)c["Booked"]), cells.Sum(c => (int)c["Sites"])) } };
         }
 
         class Outstandingaccount { public long ID; public string CustomerName; public decimal Outstanding; }
@@ -231,7 +227,7 @@ namespace CrmServer
 
         static List<JToken> Page(IEnumerable<JToken> items, HttpListenerRequest request)
         {
-            int number = Days(request.QueryString["pageNumber"] ?? "1"), size = Days(request.QueryString["pageSize"] ?? "30");
+            int number = Days(request.QueryString["pageNumber"]), size = Days(request.QueryString["pageSize"]);
             if (number < 1 || size < 1) throw new FormatException("pageNumber and pageSize start at 1");
             return items.Skip((number - 1) * size).Take(size).ToList();
         }
@@ -245,17 +241,13 @@ namespace CrmServer
             return true;
         }
 
-        // Basic authentication, else UserName/Password headers or query values.
+        // The user name and password of the Basic authorization header; none without one.
         static string[] Credentials(HttpListenerRequest request)
         {
             var auth = request.Headers["Authorization"];
-            if (auth != null && auth.StartsWith("Basic ", StringComparison.OrdinalIgnoreCase))
-            {
-                var pair = Encoding.UTF8.GetString(Convert.FromBase64String(auth.Substring(6).Trim()));
-                var colon = pair.IndexOf(':');
-                if (colon >= 0) return new[] { pair.Substring(0, colon), pair.Substring(colon + 1) };
-            }
-            return new[] { request.Headers["UserName"] ?? request.QueryString["UserName"], request.Headers["Password"] ?? request.QueryString["Password"] };
+            var pair = auth != null && auth.StartsWith("Basic ") ? Encoding.UTF8.GetString(Convert.FromBase64String(auth.Substring(6))) : "";
+            var colon = pair.IndexOf(':');
+            return colon < 0 ? new string[2] : new[] { pair.Substring(0, colon), pair.Substring(colon + 1) };
         }
 
         string Host(string address) => address?.Replace("{host}", "127.0.0.1:" + Port);
@@ -266,17 +258,7 @@ namespace CrmServer
 
         static int Days(string s) => int.Parse(s, NumberStyles.Integer, Inv);
 
-        // dd-MMM-yyyy with English month names; a numeric month and a day past the month's end are taken too.
-        static DateTime Date(string s)
-        {
-            if (DateTime.TryParseExact(s, "dd-MMM-yyyy", Inv, DateTimeStyles.None, out var exact)) return exact;
-            var p = s.Split('-');
-            if (p.Length != 3) throw new FormatException("Date not dd-MMM-yyyy: " + s);
-            if (!int.TryParse(p[1], NumberStyles.Integer, Inv, out var month))
-                month = Array.FindIndex(Inv.DateTimeFormat.AbbreviatedMonthNames, n => n != "" && p[1].StartsWith(n, StringComparison.OrdinalIgnoreCase)) + 1;
-            int year = int.Parse(p[2], Inv), day = int.Parse(p[0], Inv);
-            if (month < 1 || month > 12 || day < 1) throw new FormatException("Date not dd-MMM-yyyy: " + s);
-            return new DateTime(year, month, Math.Min(day, DateTime.DaysInMonth(year, month)));
-        }
+        // dd-MMM-yyyy with English month names, as the app sends its dates.
+        static DateTime Date(string s) => DateTime.ParseExact(s, "dd-MMM-yyyy", Inv);
     }
 }

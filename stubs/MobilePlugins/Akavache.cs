@@ -26,7 +26,7 @@ namespace Akavache
         /// Gives the cached value for the key, if there is one; then, when nothing is cached or the
         /// predicate says so for the time the value was stored, fetches a new value, stores it and gives it too.
         /// </summary>
-        public static IObservable<T> GetAndFetchLatest<T>(this IBlobCache blobCache, string key, Func<Task<T>> fetchFunc, Func<DateTimeOffset, bool> fetchPredicate = null)
+        public static IObservable<T> GetAndFetchLatest<T>(this IBlobCache blobCache, string key, Func<Task<T>> fetchFunc, Func<DateTimeOffset, bool> fetchPredicate)
         {
             var entries = ((InMemoryBlobCache)blobCache).Entries;
             return Observable.Create<T>(async observer =>
@@ -34,7 +34,7 @@ namespace Akavache
                 var cached = entries.TryGetValue(key, out var entry);
                 if (cached)
                     observer.OnNext((T)entry.Item1);
-                if (!cached || fetchPredicate == null || fetchPredicate(entry.Item2))
+                if (!cached || fetchPredicate(entry.Item2))
                 {
                     var fetched = await fetchFunc();
                     entries[key] = Tuple.Create((object)fetched, DateTimeOffset.Now);

@@ -1,6 +1,8 @@
 // Stand-in for Plugin.Connectivity (Xam.Plugin.Connectivity, the device's network state), which no registry
-// serves. Off a device there is no radio to ask: the machine counts as connected, and a server that cannot
-// be reached shows up as a failed request instead.
+// serves. Off a device there is no radio to ask: IsConnected answers from the machine's network state
+// (NetworkInterface.GetIsNetworkAvailable: some interface other than loopback or tunnel is up).
+using System.Net.NetworkInformation;
+
 namespace Plugin.Connectivity.Abstractions
 {
     public interface IConnectivity
@@ -19,7 +21,7 @@ namespace Plugin.Connectivity
 
         class Connectivity : IConnectivity
         {
-            public bool IsConnected => true;
+            public bool IsConnected => NetworkInterface.GetIsNetworkAvailable();
         }
     }
 }

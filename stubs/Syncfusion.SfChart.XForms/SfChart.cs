@@ -34,9 +34,9 @@ namespace Syncfusion.SfChart.XForms
 
         public event EventHandler<ChartSelectionEventArgs> SelectionChanged;
 
-        internal void RaiseSelectionChanged(ChartSeries series, int index)
+        internal void RaiseSelectionChanged(int index)
         {
-            SelectionChanged?.Invoke(this, new ChartSelectionEventArgs(series, index));
+            SelectionChanged?.Invoke(this, new ChartSelectionEventArgs(index));
         }
 
         static void OnPartChanged(BindableObject bindable, object oldValue, object newValue)
@@ -70,12 +70,10 @@ namespace Syncfusion.SfChart.XForms
 
     public class ChartSelectionEventArgs : EventArgs
     {
-        public ChartSelectionEventArgs(ChartSeries series, int index)
+        public ChartSelectionEventArgs(int index)
         {
-            SelectedSeries = series;
             SelectedDataPointIndex = index;
         }
-        public ChartSeries SelectedSeries { get; }
         public int SelectedDataPointIndex { get; }
     }
 
@@ -97,7 +95,7 @@ namespace Syncfusion.SfChart.XForms
 
     public class ChartAxisLabelStyle : BindableObject { }
 
-    public enum EdgeLabelsDrawingMode { Center, Shift, Fit, Hide }
+    public enum EdgeLabelsDrawingMode { Center }
 
     public abstract class ChartAxis : BindableObject
     {
@@ -113,17 +111,17 @@ namespace Syncfusion.SfChart.XForms
 
     public class NumericalAxis : ChartAxis { }
 
-    public enum LegendPlacement { Top, Bottom, Left, Right }
+    public enum LegendPlacement { Bottom, Left, Right }
 
     public class ChartLegend : BindableObject
     {
         public static readonly BindableProperty ToggleSeriesVisibilityProperty = BindableProperty.Create(nameof(ToggleSeriesVisibility), typeof(bool), typeof(ChartLegend), false);
-        public static readonly BindableProperty DockPositionProperty = BindableProperty.Create(nameof(DockPosition), typeof(LegendPlacement), typeof(ChartLegend), LegendPlacement.Top);
+        public static readonly BindableProperty DockPositionProperty = BindableProperty.Create(nameof(DockPosition), typeof(LegendPlacement), typeof(ChartLegend), LegendPlacement.Bottom);
         public bool ToggleSeriesVisibility { get => (bool)GetValue(ToggleSeriesVisibilityProperty); set => SetValue(ToggleSeriesVisibilityProperty, value); }
         public LegendPlacement DockPosition { get => (LegendPlacement)GetValue(DockPositionProperty); set => SetValue(DockPositionProperty, value); }
     }
 
-    public enum ChartColorPalette { None, Natural, Pastel, Metro, Custom }
+    public enum ChartColorPalette { Natural, Pastel, Custom }
 
     public class ChartColorModel : BindableObject
     {
@@ -133,11 +131,11 @@ namespace Syncfusion.SfChart.XForms
 
     public enum LabelContent { YValue, Percentage }
 
-    public enum DataMarkerLabelPosition { Auto, Inner, Center, Outer }
+    public enum DataMarkerLabelPosition { Inner, Outer }
 
     public class DataMarkerLabelStyle : BindableObject
     {
-        public static readonly BindableProperty LabelPositionProperty = BindableProperty.Create(nameof(LabelPosition), typeof(DataMarkerLabelPosition), typeof(DataMarkerLabelStyle), DataMarkerLabelPosition.Auto);
+        public static readonly BindableProperty LabelPositionProperty = BindableProperty.Create(nameof(LabelPosition), typeof(DataMarkerLabelPosition), typeof(DataMarkerLabelStyle), DataMarkerLabelPosition.Inner);
         public DataMarkerLabelPosition LabelPosition { get => (DataMarkerLabelPosition)GetValue(LabelPositionProperty); set => SetValue(LabelPositionProperty, value); }
     }
 
@@ -153,7 +151,7 @@ namespace Syncfusion.SfChart.XForms
         public bool ShowLabel { get => (bool)GetValue(ShowLabelProperty); set => SetValue(ShowLabelProperty, value); }
     }
 
-    public enum ChartLegendIcon { None, Circle, Rectangle, SeriesType }
+    public enum ChartLegendIcon { Circle, Rectangle, SeriesType }
 
     public abstract class ChartSeries : BindableObject
     {
@@ -185,7 +183,7 @@ namespace Syncfusion.SfChart.XForms
         {
             var series = (ChartSeries)bindable;
             if (series.EnableDataPointSelection && (int)newValue >= 0)
-                series.Chart?.RaiseSelectionChanged(series, (int)newValue);
+                series.Chart?.RaiseSelectionChanged((int)newValue);
         }
 
         protected override void OnBindingContextChanged()
@@ -197,9 +195,9 @@ namespace Syncfusion.SfChart.XForms
 
     public class BarSeries : ChartSeries { }
 
-    public enum ConnectorLineType { Line, Bezier, StraightLine }
+    public enum ConnectorLineType { Line, Bezier }
 
-    public enum CircularSeriesDataMarkerPosition { Inside, Outside, OutsideExtended }
+    public enum CircularSeriesDataMarkerPosition { Outside, OutsideExtended }
 
     public class PieSeries : ChartSeries
     {
@@ -208,7 +206,7 @@ namespace Syncfusion.SfChart.XForms
         public static readonly BindableProperty CircularCoefficientProperty = BindableProperty.Create(nameof(CircularCoefficient), typeof(double), typeof(PieSeries), 0.8d);
         public static readonly BindableProperty EnableSmartLabelsProperty = BindableProperty.Create(nameof(EnableSmartLabels), typeof(bool), typeof(PieSeries), false);
         public static readonly BindableProperty ConnectorLineTypeProperty = BindableProperty.Create(nameof(ConnectorLineType), typeof(ConnectorLineType), typeof(PieSeries), ConnectorLineType.Line);
-        public static readonly BindableProperty DataMarkerPositionProperty = BindableProperty.Create(nameof(DataMarkerPosition), typeof(CircularSeriesDataMarkerPosition), typeof(PieSeries), CircularSeriesDataMarkerPosition.Inside);
+        public static readonly BindableProperty DataMarkerPositionProperty = BindableProperty.Create(nameof(DataMarkerPosition), typeof(CircularSeriesDataMarkerPosition), typeof(PieSeries), CircularSeriesDataMarkerPosition.Outside);
         public static readonly BindableProperty StrokeWidthProperty = BindableProperty.Create(nameof(StrokeWidth), typeof(double), typeof(PieSeries), 0d);
         public static readonly BindableProperty StrokeColorProperty = BindableProperty.Create(nameof(StrokeColor), typeof(Color), typeof(PieSeries), Color.Default);
 

@@ -8,13 +8,9 @@ using Xamarin.Forms;
 
 namespace Syncfusion.SfPicker.XForms
 {
-    public enum PickerMode { Default, Dialog }
+    public enum PickerMode { Dialog }
 
-    public class SelectionChangedEventArgs : EventArgs
-    {
-        public object OldValue { get; set; }
-        public object NewValue { get; set; }
-    }
+    public class SelectionChangedEventArgs : EventArgs { }
 
     public class SfPicker : View
     {
@@ -26,7 +22,7 @@ namespace Syncfusion.SfPicker.XForms
         public static readonly BindableProperty ShowFooterProperty = BindableProperty.Create(nameof(ShowFooter), typeof(bool), typeof(SfPicker), false);
         public static readonly BindableProperty PickerHeightProperty = BindableProperty.Create(nameof(PickerHeight), typeof(double), typeof(SfPicker), 0d);
         public static readonly BindableProperty PickerWidthProperty = BindableProperty.Create(nameof(PickerWidth), typeof(double), typeof(SfPicker), 0d);
-        public static readonly BindableProperty PickerModeProperty = BindableProperty.Create(nameof(PickerMode), typeof(PickerMode), typeof(SfPicker), PickerMode.Default);
+        public static readonly BindableProperty PickerModeProperty = BindableProperty.Create(nameof(PickerMode), typeof(PickerMode), typeof(SfPicker), PickerMode.Dialog);
         public static readonly BindableProperty HeaderBackgroundColorProperty = BindableProperty.Create(nameof(HeaderBackgroundColor), typeof(Color), typeof(SfPicker), Color.Default);
         public static readonly BindableProperty SelectedItemTextColorProperty = BindableProperty.Create(nameof(SelectedItemTextColor), typeof(Color), typeof(SfPicker), Color.Default);
 

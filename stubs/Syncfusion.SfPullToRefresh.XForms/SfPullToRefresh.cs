@@ -7,7 +7,7 @@ using Xamarin.Forms;
 
 namespace Syncfusion.SfPullToRefresh.XForms
 {
-    public enum TransitionType { SlideOnTop, Push }
+    public enum TransitionType { SlideOnTop }
 
     public class SfPullToRefresh : ContentView
     {

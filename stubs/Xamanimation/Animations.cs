@@ -6,7 +6,7 @@ using Xamarin.Forms;
 
 namespace Xamanimation
 {
-    public enum EasingType { Linear, SinIn, SinOut, SinInOut, CubicIn, CubicOut, CubicInOut, BounceIn, BounceOut, SpringIn, SpringOut }
+    public enum EasingType { CubicIn }
 
     public abstract class AnimationBase : BindableObject
     {
@@ -41,14 +41,11 @@ namespace Xamanimation
 
     public class TranslateToAnimation : AnimationBase
     {
-        public double TranslateX { get; set; }
         public double TranslateY { get; set; }
 
         internal override void Apply(VisualElement target)
         {
-            if (target == null) return;
-            target.TranslationX = TranslateX;
-            target.TranslationY = TranslateY;
+            if (target != null) target.TranslationY = TranslateY;
         }
     }
 

@@ -16,9 +16,6 @@ namespace XamarinHost
         static readonly List<string> _alerts = new List<string>();
         static bool _initialized;
 
-        /// <summary>Raised with the title and message of each alert a page shows.</summary>
-        public static event Action<string, string> AlertShown;
-
         /// <summary>The alerts shown so far, as "title: message".</summary>
         public static IReadOnlyList<string> Alerts
         {
@@ -97,7 +94,6 @@ namespace XamarinHost
         {
             Console.WriteLine($"ALERT: {alert.Title}: {alert.Message}");
             lock (_sync) _alerts.Add($"{alert.Title}: {alert.Message}");
-            AlertShown?.Invoke(alert.Title, alert.Message);
             alert.SetResult(false);
         }
     }

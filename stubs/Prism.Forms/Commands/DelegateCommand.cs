@@ -13,8 +13,6 @@ namespace Prism.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
-
         bool ICommand.CanExecute(object parameter) => CanExecute(parameter);
 
         void ICommand.Execute(object parameter) => Execute(parameter);
@@ -34,7 +32,7 @@ namespace Prism.Commands
             if (owner == null) return;
             owner.PropertyChanged += (s, e) =>
             {
-                if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == member.Member.Name) RaiseCanExecuteChanged();
+                if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == member.Member.Name) CanExecuteChanged?.Invoke(this, EventArgs.Empty);
             };
         }
     }
@@ -67,25 +65,20 @@ namespace Prism.Commands
         }
     }
 
+    /// <summary>A command with a parameter that can always run.</summary>
     public class DelegateCommand<T> : DelegateCommandBase
     {
         readonly Action<T> _executeMethod;
-        readonly Func<T, bool> _canExecuteMethod;
 
-        public DelegateCommand(Action<T> executeMethod) : this(executeMethod, o => true) { }
-
-        public DelegateCommand(Action<T> executeMethod, Func<T, bool> canExecuteMethod)
+        public DelegateCommand(Action<T> executeMethod)
         {
             _executeMethod = executeMethod ?? throw new ArgumentNullException(nameof(executeMethod));
-            _canExecuteMethod = canExecuteMethod ?? throw new ArgumentNullException(nameof(canExecuteMethod));
         }
 
         public void Execute(T parameter) => _executeMethod(parameter);
 
-        public bool CanExecute(T parameter) => _canExecuteMethod(parameter);
-
         protected override void Execute(object parameter) => Execute(parameter == null ? default(T) : (T)parameter);
 
-        protected override bool CanExecute(object parameter) => CanExecute(parameter == null ? default(T) : (T)parameter);
+        protected override bool CanExecute(object parameter) => true;
     }
 }

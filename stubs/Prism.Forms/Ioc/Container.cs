@@ -36,15 +36,15 @@ namespace Prism.Ioc
         public static IContainerRegistry Register<TFrom, TTo>(this IContainerRegistry registry) where TTo : TFrom =>
             registry.Register(typeof(TFrom), typeof(TTo));
 
-        /// <summary>Makes <typeparamref name="TView"/> reachable by <paramref name="name"/> (default: its class name); its view model is found by convention.</summary>
-        public static void RegisterForNavigation<TView>(this IContainerRegistry registry, string name = null) =>
-            registry.Register(typeof(object), typeof(TView), name ?? typeof(TView).Name);
+        /// <summary>Makes <typeparamref name="TView"/> reachable by its class name; its view model is found by convention.</summary>
+        public static void RegisterForNavigation<TView>(this IContainerRegistry registry) =>
+            registry.Register(typeof(object), typeof(TView), typeof(TView).Name);
 
         /// <summary>As RegisterForNavigation&lt;TView&gt;, with <typeparamref name="TViewModel"/> as the view's view model.</summary>
-        public static void RegisterForNavigation<TView, TViewModel>(this IContainerRegistry registry, string name = null)
+        public static void RegisterForNavigation<TView, TViewModel>(this IContainerRegistry registry)
         {
             ViewModelLocationProvider.Register(typeof(TView).ToString(), typeof(TViewModel));
-            registry.RegisterForNavigation<TView>(name);
+            registry.RegisterForNavigation<TView>();
         }
     }
 

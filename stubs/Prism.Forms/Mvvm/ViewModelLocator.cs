@@ -1,7 +1,7 @@
 // Stand-in for Prism.Mvvm.ViewModelLocator and ViewModelLocationProvider (Prism.Forms 7.1):
 // the AutowireViewModel attached property finds a view's view model by explicit registration or by
-// convention (".Views." -> ".ViewModels.", suffix "ViewModel", or "Model" when the view name ends in "View")
-// and creates it through the factory the application sets (constructor injection).
+// convention (".Views." -> ".ViewModels.", suffix "ViewModel") and creates it through the factory the
+// application sets (constructor injection).
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
@@ -40,8 +40,6 @@ namespace Prism.Mvvm
             _typeMappings[viewTypeName] = viewModelType;
         }
 
-        public static void Register<TView, TViewModel>() => Register(typeof(TView).ToString(), typeof(TViewModel));
-
         public static void AutoWireViewModelChanged(object view, Action<object, object> setDataContextCallBack)
         {
             var viewModelType = GetViewModelType(view.GetType());
@@ -52,9 +50,7 @@ namespace Prism.Mvvm
         static Type GetViewModelType(Type viewType)
         {
             if (_typeMappings.TryGetValue(viewType.ToString(), out var mapped)) return mapped;
-            var viewName = viewType.FullName.Replace(".Views.", ".ViewModels.");
-            var suffix = viewName.EndsWith("View") ? "Model" : "ViewModel";
-            return viewType.Assembly.GetType(viewName + suffix);
+            return viewType.Assembly.GetType(viewType.FullName.Replace(".Views.", ".ViewModels.") + "ViewModel");
         }
     }
 }

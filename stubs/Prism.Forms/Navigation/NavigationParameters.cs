@@ -10,12 +10,9 @@ namespace Prism.Navigation
 {
     public interface INavigationParameters : IEnumerable<KeyValuePair<string, object>>
     {
-        void Add(string key, object value);
         bool ContainsKey(string key);
         int Count { get; }
         object this[string key] { get; }
-        T GetValue<T>(string key);
-        bool TryGetValue<T>(string key, out T value);
     }
 
     public class NavigationParameters : INavigationParameters
@@ -42,33 +39,7 @@ namespace Prism.Navigation
 
         public void Add(string key, object value) => _entries.Add(new KeyValuePair<string, object>(key, value));
 
-        /// <summary>Lets XAML fill the parameters with NavigationParameter elements.</summary>
-        public void Add(Xaml.NavigationParameter parameter) => Add(parameter.Key, parameter.Value);
-
         public bool ContainsKey(string key) => _entries.Any(e => string.Equals(e.Key, key, StringComparison.Ordinal));
-
-        public T GetValue<T>(string key) => TryGetValue(key, out T value) ? value : default(T);
-
-        public bool TryGetValue<T>(string key, out T value)
-        {
-            foreach (var e in _entries)
-            {
-                if (!string.Equals(e.Key, key, StringComparison.Ordinal)) continue;
-                value = Convert<T>(e.Value);
-                return true;
-            }
-            value = default(T);
-            return false;
-        }
-
-        static T Convert<T>(object value)
-        {
-            if (value == null) return default(T);
-            if (value is T typed) return typed;
-            var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
-            if (type.IsEnum) return (T)Enum.Parse(type, value.ToString());
-            return (T)System.Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
-        }
 
         public IEnumerator<KeyValuePair<string, object>> GetEnumerator() => _entries.GetEnumerator();
 

@@ -1,5 +1,5 @@
 // Stand-in for Prism.Navigation.PageNavigationService (Prism.Forms 7.1): builds the pages a navigation path
-// names ("A/B", "/NavigationPage/X", "X?key=value"), lets their view models be created by constructor
+// names ("A", "/NavigationPage/X/Y"), lets their view models be created by constructor
 // injection, calls OnNavigatingTo before the pages are shown, shows them (Application.MainPage for an
 // absolute path or an empty application, a push onto the nearest NavigationPage, or a modal push),
 // then OnNavigatedFrom on the page that was shown and OnNavigatedTo on the new ones. A TabbedPage's
@@ -66,11 +66,10 @@ namespace Prism.Navigation
             var created = new List<(Page Page, INavigationParameters Parameters)>();
             foreach (var segment in name.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                var q = segment.IndexOf('?');
-                var segmentParameters = new NavigationParameters(q < 0 ? null : segment.Substring(q + 1));
+                var segmentParameters = new NavigationParameters();
                 if (parameters != null)
                     foreach (var p in parameters) segmentParameters.Add(p.Key, p.Value);
-                created.Add((CreatePage(q < 0 ? segment : segment.Substring(0, q)), segmentParameters));
+                created.Add((CreatePage(segment), segmentParameters));
             }
 
             foreach (var (page, p) in created)

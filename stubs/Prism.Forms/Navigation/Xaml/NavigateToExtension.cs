@@ -1,16 +1,13 @@
 // Stand-in for Prism.Navigation.Xaml (Prism.Forms 7.1): the NavigateTo markup extension, a command that
 // navigates by Name through the navigation service of the page holding the element it is set on, with the
-// element's CommandParameter as parameters (NavigationParameters, a NavigationParameter, or a query string).
+// element's CommandParameter, a query string such as "message=BookingPage", as parameters.
 using System;
-using System.Collections.Generic;
 using System.Windows.Input;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 [assembly: XmlnsDefinition("http://prismlibrary.com", "Prism.Mvvm")]
-[assembly: XmlnsDefinition("http://prismlibrary.com", "Prism.Navigation")]
 [assembly: XmlnsDefinition("http://prismlibrary.com", "Prism.Navigation.Xaml")]
-[assembly: XmlnsDefinition("http://prismlibrary.com", "Prism.Unity")]
 
 namespace Prism.Navigation.Xaml
 {
@@ -43,7 +40,7 @@ namespace Prism.Navigation.Xaml
             CanExecuteChanged?.Invoke(this, EventArgs.Empty);
             try
             {
-                await navigationService.NavigateAsync(Name, ToParameters(parameter));
+                await navigationService.NavigateAsync(Name, new NavigationParameters((string)parameter));
             }
             finally
             {
@@ -58,28 +55,5 @@ namespace Prism.Navigation.Xaml
                 if (e is Page page) return page;
             return null;
         }
-
-        static INavigationParameters ToParameters(object parameter)
-        {
-            switch (parameter)
-            {
-                case null: return new NavigationParameters();
-                case INavigationParameters parameters: return parameters;
-                case NavigationParameter single: return new NavigationParameters { { single.Key, single.Value } };
-                case string query: return new NavigationParameters(query);
-                case IEnumerable<NavigationParameter> list:
-                    var result = new NavigationParameters();
-                    foreach (var p in list) result.Add(p.Key, p.Value);
-                    return result;
-                default: throw new ArgumentException($"NavigateTo cannot read a {parameter.GetType()} as navigation parameters.");
-            }
-        }
-    }
-
-    /// <summary>One navigation parameter written in XAML, alone or inside NavigationParameters.</summary>
-    public class NavigationParameter
-    {
-        public string Key { get; set; }
-        public object Value { get; set; }
     }
 }

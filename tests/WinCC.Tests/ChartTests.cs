@@ -115,7 +115,8 @@ public class ChartTests
       using (Graphics g = Graphics.FromImage(text))
         g.DrawString("22.5", axis.LabelFont, Brushes.Black, 0, 0);
       int top = (int)axis.ScaleStepsInPixel[0] - height / 2;
-      Assert.InRange(InkWidth(bitmap, new Rectangle(0, top, axis.Width - 8, height)), InkWidth(text, new Rectangle(0, 0, axis.Width, height)) - 1, InkWidth(text, new Rectangle(0, 0, axis.Width, height)) + 1);
+      int expected = InkWidth(text, new Rectangle(0, 0, axis.Width, height));
+      Assert.InRange(InkWidth(bitmap, new Rectangle(0, top, axis.Width - 8, height)), expected - 1, expected + 1);
     }
   }
 

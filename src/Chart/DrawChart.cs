@@ -935,8 +935,8 @@ namespace Chart
                 // as spacing.
                 static_target_data.R1 = (int)(Area * Math.Sqrt(per[i] / per.Max())) + Length;      //这就算出了圆的半径
                 // Circles whose radius is less than Length + 2 are kept out of the packing. They
-                // stay at the default centre and are not drawn below, but their labels are still
-                // drawn.
+                // stay at the default centre and are not drawn below, and neither are their
+                // labels.
                 if (static_target_data.R1 < Length + 2)     //根据计算出的半径过滤小圆点
                 {
                     flower.Add(static_target_data);
@@ -1172,8 +1172,8 @@ namespace Chart
                 {
                     // The ellipse is drawn Length smaller in diameter than the packing radius
                     // gives, to leave a gap between neighbours.
-                    g.FillEllipse(new SolidBrush(Color.FromArgb(240, keytone[flower[i].index])), flower[i].P0.X - flower[i].R1 - Length / 2, flower[i].P0.Y - flower[i].R1 - Length / 2, 2 * flower[i].R1 - Length, 2 * flower[i].R1 - Length);
-                    g.DrawEllipse(new Pen(Color.FromArgb(180, Color.White), 2), flower[i].P0.X - flower[i].R1 - Length / 2, flower[i].P0.Y - flower[i].R1 - Length / 2, 2 * flower[i].R1 - Length, 2 * flower[i].R1 - Length);
+                    g.FillEllipse(new SolidBrush(Color.FromArgb(240, keytone[flower[i].index])), flower[i].P0.X - flower[i].R1 + Length / 2, flower[i].P0.Y - flower[i].R1 + Length / 2, 2 * flower[i].R1 - Length, 2 * flower[i].R1 - Length);
+                    g.DrawEllipse(new Pen(Color.FromArgb(180, Color.White), 2), flower[i].P0.X - flower[i].R1 + Length / 2, flower[i].P0.Y - flower[i].R1 + Length / 2, 2 * flower[i].R1 - Length, 2 * flower[i].R1 - Length);
                 }
             }
             #endregion
@@ -1184,6 +1184,8 @@ namespace Chart
             DrawStrError mStrerr = MyFunction.DrawStringError(mLaSet.LabelFont); //获取文字绘制误差
             for (i = 0; i < flower.Count; i++)
             {
+                if (flower[i].R1 < Length + 2)
+                    continue;
                 string ptagimin;
                 if (mLaSet.InPercent)
                     ptagimin = (per[flower[i].index] / per.Max()).ToString("00%");
@@ -1413,7 +1415,7 @@ namespace Chart
             Bitmap img1 = new Bitmap("../../Resources/030201.png");               //加载图标原图，并获取原图长宽
             int widthphoto = img1.Width, heightphoto = img1.Height;
             // Width of one icon drawn Length tall. Example: 40 tall, 100×50 source gives 80.
-            int new_Per_Width = Length * heightphoto / widthphoto;
+            int new_Per_Width = Length * widthphoto / heightphoto;
             // Width reserved for the icon row. Ten icons drawn at steps of 0.6 width, plus the
             // last icon, need about 6.4 icon widths.
             int new_Per_Width1 = (int)(6.3999999999999995 * new_Per_Width);

@@ -59,7 +59,7 @@ namespace Chart
                 if (!string.IsNullOrEmpty(this.gridView1.GetRowCellValue(i, "gridColumn0").ToString()))
                 {
                     lTitle[n] = System.Convert.ToString(this.gridView1.GetRowCellValue(i, "gridColumn0"));
-                    lValues[n] = System.Convert.ToSingle(this.gridView1.GetRowCellValue(i, "gridColumn1"));
+                    lValues[n] = System.Convert.ToDouble(this.gridView1.GetRowCellValue(i, "gridColumn1"));
                     n++;
                 }
             }
@@ -77,7 +77,7 @@ namespace Chart
             // Each bar is budgeted (wImg + 10) * dZoom + iA2 wide. That is a little more than the
             // actual step in wLabel, so the last bar always fits.
             pRangeRB.X = pRangeLT.X + (int)(r * ((wImg + 10) * dZoom + iA2)) + iMarginLR;//－－－－－－－－绘制范围右下点
-            pRangeRB.Y = pRangeLT.Y + (int)iTitleH + iLabelH + iMargin + (int)sizeTitle.Height + iSpaceLT;//－－－－－－－－绘制范围右下点
+            pRangeRB.Y = pRangeLT.Y + (int)(iTitleH * 2.4) + iLabelH + iMargin + (int)sizeTitle.Height + iSpaceLT;//－－－－－－－－绘制范围右下点
             picChart.Width = pRangeRB.X;
             picChart.Height = pRangeRB.Y;
             Bitmap bmpC = new Bitmap(pRangeRB.X, pRangeRB.Y);//－－主画板－－绘制范围＊比例－－
@@ -276,7 +276,7 @@ namespace Chart
                 if (!string.IsNullOrEmpty(this.gridView1.GetRowCellValue(i, "gridColumn0").ToString()))
                 {
                     lTitle[n] = System.Convert.ToString(this.gridView1.GetRowCellValue(i, "gridColumn0"));
-                    lValues[n] = System.Convert.ToSingle(this.gridView1.GetRowCellValue(i, "gridColumn1"));
+                    lValues[n] = System.Convert.ToDouble(this.gridView1.GetRowCellValue(i, "gridColumn1"));
                     n++;
                 }
             }
@@ -289,7 +289,7 @@ namespace Chart
             pRangeLT.X = 100 + iMarginLR;
             pRangeLT.Y = hDistance + (int)iTitleH + iLabelH + iMargin + (int)sizeTitle.Height + iSpaceLT;//－－－－－－－－绘制范围左上点
             pRangeRB.X = pRangeLT.X + (int)(r * ((wImg + 10) * dZoom + iA2)) + iMarginLR;//－－－－－－－－绘制范围右下点
-            pRangeRB.Y = pRangeLT.Y + (int)iTitleH + iLabelH + iMargin + (int)sizeTitle.Height + iSpaceLT;//－－－－－－－－绘制范围右下点
+            pRangeRB.Y = pRangeLT.Y + (int)(iTitleH * 2.4) + iLabelH + iMargin + (int)sizeTitle.Height + iSpaceLT;//－－－－－－－－绘制范围右下点
             picChart.Width = pRangeRB.X;
             picChart.Height = pRangeRB.Y;
             Bitmap bmpC = new Bitmap(pRangeRB.X, pRangeRB.Y);//－－主画板－－绘制范围＊比例－－

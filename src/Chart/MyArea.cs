@@ -133,10 +133,8 @@ namespace Chart
 
         public void editData(double value, string lable)
         {
-            // Zero values are dropped and get no point or label. A series that gets only zeros
-            // ends up empty, and its point count can differ from other series fed the same rows.
-            if (value == 0)
-                return;
+            // Zero values are kept as points with their label, so every series fed the same rows
+            // has the same point count and stacks onto the same categories.
             this.Add(value, lable);
         }
 

@@ -32,7 +32,15 @@ namespace Chart
         {
             StreamReader fileReader = new StreamReader(sFile);
             List<PointF> opt = new List<PointF>();
-            string[] arrData = fileReader.ReadToEnd().Split(' ');
+            string[] arrData;
+            try
+            {
+                arrData = fileReader.ReadToEnd().Split(' ');
+            }
+            finally
+            {
+                fileReader.Close();
+            }
 
             foreach (string t in arrData)
             {

@@ -26,9 +26,9 @@ namespace chart.Services
 
             for (int i = 0; i < AcquaintanceList.Count; i++)
             {
-                bool Acquaintance = AcquaintanceList[i].UserName.ToLower().Contains(username.ToLower());
+                bool Acquaintance = string.Equals(AcquaintanceList[i].UserName, username, StringComparison.OrdinalIgnoreCase);
 
-                bool pass = AcquaintanceList[i].Password.ToLower().Contains(password.ToLower());
+                bool pass = string.Equals(AcquaintanceList[i].Password, password, StringComparison.Ordinal);
                 if (Acquaintance & pass)
                 {
                     try

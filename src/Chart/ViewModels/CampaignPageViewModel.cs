@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using chart.Help;
 using System.Linq;
@@ -232,81 +233,81 @@ namespace chart.ViewModels
                     // equal.
                     if (month.Contains("April"))
                     {
-                        var datevalue = Convert.ToDateTime("01-APR-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-APR-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                         // One month ahead minus one day gives the month's last day, for example
                         // 01-Apr-2023 to 30-Apr-2023.
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("May"))
                     {
-                        var datevalue = Convert.ToDateTime("01-MAY-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-MAY-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("June"))
                     {
-                        var datevalue = Convert.ToDateTime("01-JUN-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-JUN-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("July"))
                     {
-                        var datevalue = Convert.ToDateTime("01-JUL-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-JUL-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("August"))
                     {
-                        var datevalue = Convert.ToDateTime("01-AUG-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-AUG-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("September"))
                     {
-                        var datevalue = Convert.ToDateTime("01-SEP-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-SEP-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("October"))
                     {
-                        var datevalue = Convert.ToDateTime("01-OCT-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-OCT-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     // Only the three-letter prefix is tested from here on; every check runs with
                     // no else, so a label that matches more than one name keeps the last match.
                     if (month.Contains("Nov"))
                     {
-                        var datevalue = Convert.ToDateTime("01-NOV-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-NOV-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("Dec"))
                     {
-                        var datevalue = Convert.ToDateTime("01-DEC-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-DEC-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("Jan"))
                     {
-                        var datevalue = Convert.ToDateTime("01-JAN-" + Settings.EYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-JAN-" + Settings.EYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("Feb"))
                     {
-                        var datevalue = Convert.ToDateTime("01-FEB-" + Settings.EYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-FEB-" + Settings.EYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("March"))
                     {
-                        // Convert.ToDateTime parses using the current culture, so these English
-                        // month abbreviations depend on the device culture accepting them.
-                        var datevalue = Convert.ToDateTime("01-MAR-" + Settings.EYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        // Dates are parsed and formatted with the invariant culture, so these English
+                        // month abbreviations work whatever the device culture.
+                        var datevalue = Convert.ToDateTime("01-MAR-" + Settings.EYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
 
                     // No month URL is sent, since the detail page is already limited to one month.

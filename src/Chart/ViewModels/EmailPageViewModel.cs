@@ -105,7 +105,7 @@ namespace chart.ViewModels
 
         /// <summary>
         /// Clears receivers, message and subject but keeps CC and BCC, then reloads contacts and
-        /// templates off the UI thread.
+        /// templates.
         /// </summary>
         private async void Cancelbutton()
         {
@@ -114,10 +114,7 @@ namespace chart.ViewModels
                 Recieverslist = null;
                 Message = null;
                 Subject = null;
-                await Task.Run(async () => 
-                {
-                    await GetConferencesAsync(AccountID);
-                });
+                await GetConferencesAsync(AccountID);
             }
             catch (Exception ex)
             {
@@ -225,9 +222,8 @@ namespace chart.ViewModels
                         string url = "api/Accounts/" + account.ID + "/";
                         _genericContacti = new GenericRestClient<Account>();
                         var data = await _genericContacti.GetAsync(url);
-                        // data is dereferenced before its null check, so a null result throws
-                        // before the check runs.
-                        if (data.Count > 0 && data != null)
+                        // A null result is checked before data is dereferenced.
+                        if (data != null && data.Count > 0)
                         {
                             Recieverslist = data.FirstOrDefault().EMail;
                         }

@@ -98,9 +98,20 @@ namespace chart.ViewModels
                        }
                        else
                        {
-                           await GetRemoteConferencesAsync();
+                           try
+                           {
+                               await GetRemoteConferencesAsync();
+                           }
+                           catch (Exception error)
+                           {
+                               Crashes.TrackError(error);
+                           }
                            IsBusy = false;
                        }
+                   }, error =>
+                   {
+                       Crashes.TrackError(error);
+                       IsBusy = false;
                    });
             }
             catch (Exception ex)
@@ -123,8 +134,8 @@ namespace chart.ViewModels
 
             try
             {
-                // When offline, the alert is shown and the list stays empty, so the figures are
-                // cleared to null and that empty list is what gets returned.
+                // When offline, the alert is shown and an exception is thrown, so the figures and
+                // the cached list keep their current values.
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     // With Smonth 3 and SYear 2024 this gives "01-3-2024".
@@ -139,6 +150,7 @@ namespace chart.ViewModels
                     await PageDialogService.DisplayAlertAsync("Oh no!",
                         "No Internet found. Check your Connection or try again ",
                         "DISMISS");
+                    throw new InvalidOperationException("No Internet connection.");
                 }
 
                 LandingModelValue = lander.LastOrDefault();
@@ -148,11 +160,10 @@ namespace chart.ViewModels
             }
             catch (Exception ex)
             {
-                // Errors never reach the caller; it receives whatever list was built, empty if the
-                // request failed.
+                // Errors are logged and passed on to the caller.
                 Crashes.TrackError(ex);
                 IsBusy = false;
-                return lander;
+                throw;
             }
         }
 

@@ -41,11 +41,12 @@ namespace chart.ViewModels
             _pageDialogService = pageDialogService;
             Title = "Login";
 
-            // Observing both fields makes the button re-check LoginCommandCanExecute whenever
-            // either one changes.
+            // Observing both fields and IsBusy makes the button re-check LoginCommandCanExecute
+            // whenever any of them changes.
             LoginCommand = new DelegateCommand(OnLoginCommandExecuted, LoginCommandCanExecute)
                 .ObservesProperty(() => UserName)
-                .ObservesProperty(() => Password);
+                .ObservesProperty(() => Password)
+                .ObservesProperty(() => IsBusy);
         }
         #endregion//Constructor Methods  
 

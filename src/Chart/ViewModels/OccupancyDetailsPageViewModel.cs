@@ -79,7 +79,7 @@ namespace chart.ViewModels
                 catch { }
                 // Runs without being awaited, so navigation is not held up. IsBusy is cleared
                 // below before loading ends; GetConferencesAsync sets it again itself.
-                Task.Run(async () => { await GetConferencesAsync(cityid, mediatypeid); });
+                _ = GetConferencesAsync(cityid, mediatypeid);
             }
             catch (Exception exception)
             {

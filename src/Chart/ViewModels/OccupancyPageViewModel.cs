@@ -80,7 +80,7 @@ namespace chart.ViewModels
             {
                 // Loading is started without being awaited, so the page appears at once. IsBusy is
                 // managed again inside GetConferencesAsync.
-                Task.Run(async () => { await GetConferencesAsync(); });
+                _ = GetConferencesAsync();
 
             }
             catch (Exception exception)

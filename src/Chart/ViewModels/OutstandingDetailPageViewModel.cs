@@ -99,7 +99,7 @@ namespace chart.ViewModels
 
                 // Started without being awaited, so IsBusy is cleared below while loading still
                 // runs.
-                Task.Run(async () => { await GetConferencesAsync(Accountpara); });
+                _ = GetConferencesAsync(Accountpara);
 
             }
             catch (Exception exception)

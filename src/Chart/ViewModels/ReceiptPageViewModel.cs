@@ -91,7 +91,7 @@ namespace chart.ViewModels
 
 
                 BlobCache.LocalMachine.GetAndFetchLatest(
-                      "Receipts",
+                      "Receipts_" + Settings.Smonth + "_" + Settings.SYear + "_" + Settings.Emonth + "_" + Settings.EYear,
                         GetRemoteConferencesAsync,
                         offset =>
                         {
@@ -109,7 +109,7 @@ namespace chart.ViewModels
                            {
                                await GetRemoteConferencesAsync();
                            }
-                       });
+                       }, ex => Crashes.TrackError(ex));
 
             }
             catch (Exception ex)
@@ -146,8 +146,8 @@ namespace chart.ViewModels
             catch (Exception ex)
             {
                 Crashes.TrackError(ex);
-
-
+                IsBusy = false;
+                throw;
             }
             IsBusy = false;
 

@@ -72,7 +72,7 @@ namespace chart.ViewModels
             _genericRestClient = new GenericRestClient<string>();
             _genericClient = new GenericRestClient<string>();
 
-            Task.Run(() => { GetConferencesAsync(); ; });
+            deviceService.BeginInvokeOnMainThread(() => { GetConferencesAsync(); ; });
             Bydefault();
         }
         private void Logoutbutton()

@@ -1,7 +1,8 @@
 // Stand-in for Prism.Services.IPageDialogService, PageDialogService, IDeviceService and DeviceService
 // (Prism.Forms 7.1). An alert is shown through the page on top (Page.DisplayAlert), so the platform shows it;
-// under the headless host the host prints and records it. The view models only take an IDeviceService and
-// call nothing on it.
+// under the headless host the host prints and records it. The settings page runs work on the main thread
+// through the IDeviceService.
+using System;
 using System.Threading.Tasks;
 using Prism.Navigation;
 using Xamarin.Forms;
@@ -22,7 +23,13 @@ namespace Prism.Services
         static Page CurrentPage() => PageNavigationService.DisplayedPage(Application.Current?.MainPage) ?? new ContentPage { IsPlatformEnabled = true };
     }
 
-    public interface IDeviceService { }
+    public interface IDeviceService
+    {
+        void BeginInvokeOnMainThread(Action action);
+    }
 
-    public class DeviceService : IDeviceService { }
+    public class DeviceService : IDeviceService
+    {
+        public void BeginInvokeOnMainThread(Action action) => Device.BeginInvokeOnMainThread(action);
+    }
 }

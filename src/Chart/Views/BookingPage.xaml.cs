@@ -54,7 +54,7 @@ namespace chart.Views
                             {
                                 // Search matches a substring of All, so a query can hit any of
                                 // these fields appended here.
-                                b.All += b.Location + b.Specification + b.MediaType + b.TrafficMovement + b.City + b.TouchPoint + b.Region + b.MediaCode + b.Illumination + Environment.NewLine;
+                                b.All = b.Location + b.Specification + b.MediaType + b.TrafficMovement + b.City + b.TouchPoint + b.Region + b.MediaCode + b.Illumination + Environment.NewLine;
                             }
                             // An empty or whitespace-only query shows the full Medialist again.
                             if (string.IsNullOrWhiteSpace(e.NewTextValue))
@@ -73,7 +73,7 @@ namespace chart.Views
                                     var searchstring = e.NewTextValue.ToString().ToLower();
                                     foreach (var d in items)
                                     {
-                                        d.All += d.Location + d.Specification + d.MediaType + d.TrafficMovement + d.City + d.TouchPoint + d.Region + d.MediaCode + d.Illumination + Environment.NewLine;
+                                        d.All = d.Location + d.Specification + d.MediaType + d.TrafficMovement + d.City + d.TouchPoint + d.Region + d.MediaCode + d.Illumination + Environment.NewLine;
                                     }
                                     // Both sides are lowercased with the current culture, so the
                                     // match ignores case.
@@ -128,7 +128,7 @@ namespace chart.Views
                     {
                         foreach (var a in items)
                         {
-                            a.All += a.Location + a.Specification + a.MediaType + a.TrafficMovement + a.City + a.TouchPoint + a.Region + a.MediaCode + a.Illumination + Environment.NewLine;
+                            a.All = a.Location + a.Specification + a.MediaType + a.TrafficMovement + a.City + a.TouchPoint + a.Region + a.MediaCode + a.Illumination + Environment.NewLine;
                         }
                         var suggestion = items.Where(x => x.All.ToString().ToLower().Contains(searchTestonline)).ToList();
                         // With no matches the list keeps its previous contents rather than showing

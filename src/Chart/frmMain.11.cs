@@ -172,7 +172,7 @@ namespace Chart
                 }
                 // tm_x is the row and sub is the column of this item in the grid of rings.
                 tm_x = tm_i / UNITS1; sub = tm_i % UNITS1;
-                if (tm_x + 1 == hm)
+                if (tm_x + 1 == hm && itemsnum >= UNITS1)
                 {
                     // The last row is centred. Half a slot is shifted for each empty slot in that
                     // row. For example, 7 items with UNITS1 = 3 leave one item in the last row, so

@@ -454,7 +454,7 @@ namespace Chart
 					// The last row is centred by shifting it half the width of its empty slots.
 					// Example: 3 columns and 7 items leave 1 item in the last row and 2 empty
 					// slots, so the shift is one slot width, normalizingW + itemMarginX.
-					ItemPoint_X_SpaceStart = (int)(Z1_Y + item_Y * (normalizingW + itemMarginX) + (itemColumn - ((numOfItem - 1) % itemColumn + 1)) * (normalizingW + itemMarginX) / 2);
+					ItemPoint_X_SpaceStart = (int)(Z1_Y + item_Y * (normalizingW + itemMarginX) + (Math.Min(itemColumn, numOfItem) - ((numOfItem - 1) % itemColumn + 1)) * (normalizingW + itemMarginX) / 2);
 				}
 				else
 				{

@@ -189,9 +189,9 @@ namespace Chart
                 g1.DrawEllipse(new Pen(Color.Black, 1), rg);
             }
 
-            // The watermark size uses integer division: R=100 gives 6. An R below 15 gives a size
-            // of 0, which the Font constructor rejects.
-            Font fount = new Font("宋体", (float)(R / 15));
+            // The watermark size uses integer division: R=100 gives 6. An R below 15 uses a size
+            // of 1, since the Font constructor rejects 0.
+            Font fount = new Font("宋体", (float)Math.Max(1, R / 15));
             // The watermark is drawn only while blReg is false. The three copies are stacked at
             // the centre and half a radius above and below it, with the outer ones more
             // transparent.

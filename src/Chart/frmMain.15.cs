@@ -71,7 +71,7 @@ namespace Chart
                 if (!string.IsNullOrEmpty(gridView1.GetRowCellValue(i, "gridColumn0").ToString()))
                 {
                     strs[n] = Convert.ToString(gridView1.GetRowCellValue(i, "gridColumn0"));
-                    values[n] = Convert.ToSingle(gridView1.GetRowCellValue(i, "gridColumn1"));
+                    values[n] = Convert.ToDouble(gridView1.GetRowCellValue(i, "gridColumn1"));
                     cols[n] = ColorTranslator.FromHtml(Convert.ToString(gridView1.GetRowCellValue(i, "gridColumn2")));
                     total = total + values[n];
                     n++;
@@ -340,7 +340,7 @@ namespace Chart
                 if (!string.IsNullOrEmpty(gridView1.GetRowCellValue(i, "gridColumn0").ToString()))
                 {
                     strs[n] = Convert.ToString(gridView1.GetRowCellValue(i, "gridColumn0"));
-                    values[n] = Convert.ToSingle(gridView1.GetRowCellValue(i, "gridColumn1"));
+                    values[n] = Convert.ToDouble(gridView1.GetRowCellValue(i, "gridColumn1"));
                     cols[n] = ColorTranslator.FromHtml(Convert.ToString(gridView1.GetRowCellValue(i, "gridColumn2")));
                     total = total + values[n];
                     n++;

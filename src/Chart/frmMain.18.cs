@@ -87,7 +87,7 @@ namespace Chart
             // The canvas is sized generously, larger than the final chart; the drawn area is cut
             // out afterwards by GetDrawRange and AcquireRectangleImage.
             int WT0 = HS * AA2 + AA1 / 2 + fn1W + 2 * (2 * MarginLeft + YS) + 100;
-            int HT0 = HS * (AA3 + AA2) + 2 * (int)(szTitle.Height + X + MarginUp);
+            int HT0 = HS * (AA3 + AA2) + AA1 + AA3 + 2 * (int)(szTitle.Height + X + MarginUp);
 
             Bitmap myImage = new Bitmap(WT0, HT0);
             Graphics g = Graphics.FromImage(myImage);

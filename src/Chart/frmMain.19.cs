@@ -175,7 +175,7 @@ namespace Chart
                 // y1 is the grid row and x0 is reused as the column index within that row.
                 y1 = i / x;
                 x0 = i % x;
-                if ((y1 + 1) == y)
+                if ((y1 + 1) == y && iRowCount >= x)
                 {
                     // The last row is centred. The number of empty cells in it is x -
                     // (iRowCount-1)%x - 1, and the row shifts right by half their total width. For
@@ -371,7 +371,7 @@ namespace Chart
                     else
                     {
                         // Without a partial icon, the width ends at the last whole icon, num-1.
-                        totW = (int)(totW + startW[num-1] * fPicZoomRatio + nPicWidth ) + x;
+                        totW = (int)(totW + startW[Math.Max(num - 1, 0)] * fPicZoomRatio + nPicWidth ) + x;
                     }
                     
                 }
@@ -499,7 +499,7 @@ namespace Chart
                         }
                         else
                         {
-                            bXCurrOffset = (int)(bXCurrOffset + startW[num-1] * fPicZoomRatio + nPicWidth ) + x;
+                            bXCurrOffset = (int)(bXCurrOffset + startW[Math.Max(num - 1, 0)] * fPicZoomRatio + nPicWidth ) + x;
                         }
 
                     }
@@ -537,7 +537,7 @@ namespace Chart
                         }
                         else
                         {
-                            bXCurrOffset = (int)(bXCurrOffset + startW[num-1] * fPicZoomRatio + nPicWidth ) + x;
+                            bXCurrOffset = (int)(bXCurrOffset + startW[Math.Max(num - 1, 0)] * fPicZoomRatio + nPicWidth ) + x;
                         }
 
                     }

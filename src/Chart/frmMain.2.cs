@@ -189,7 +189,7 @@ namespace Chart
                     // The last row is centred. It holds (ItemCount-1)%Ra+1 items, and half the
                     // pitch of each empty slot is added as an offset. With 7 items, Ra = 3 and
                     // pitch 50, the last row has 1 item, so the shift is 2*50/2 = 50.
-                    k5 = L_Cov + k * (2 * BaseR + Rb) + (Ra - ((ItemCount - 1) % Ra + 1)) * (2 * BaseR + Rb) / 2;
+                    k5 = L_Cov + k * (2 * BaseR + Rb) + (Math.Min(Ra, ItemCount) - ((ItemCount - 1) % Ra + 1)) * (2 * BaseR + Rb) / 2;
                 }
                 else
                 {
@@ -454,7 +454,7 @@ namespace Chart
                 {//最后一行
                     // The last row is centred by half a pitch per empty slot, as in
                     // drawchart010101.
-                    k5 = L_Cov + k * (2 * BaseR + Rd) + (Ra - ((ItemCount - 1) % Ra + 1)) * (2 * BaseR + Rd) / 2;
+                    k5 = L_Cov + k * (2 * BaseR + Rd) + (Math.Min(Ra, ItemCount) - ((ItemCount - 1) % Ra + 1)) * (2 * BaseR + Rd) / 2;
                 }
                 else
                 {
@@ -467,7 +467,7 @@ namespace Chart
                 {
                     TitleRect = new Rectangle(k5, t_Top + j * (2 * BaseR + Rc) + (j + 1) * ((int)(2.4 * d) + LabelSpace), 2 * BaseR, 2 * BaseR);
                     gh.DrawEllipse(mpen, TitleRect);
-                    TitleRect = new Rectangle(k5 + (BaseR - L), t_Top + j * (2 * BaseR + Rc) + (j + 1) * ((int)(2.4 * d) + LabelSpace), 2 * L, 2 * L);
+                    TitleRect = new Rectangle(k5 + (BaseR - L), t_Top + j * (2 * BaseR + Rc) + (j + 1) * ((int)(2.4 * d) + LabelSpace) + (BaseR - L), 2 * L, 2 * L);
                     gh.FillEllipse(mSolidBrush, TitleRect);
                     height = GetTextBounds(txtLabelFont.Font, vStringFormat, StrItem);
                     offsetPointStr = new PointF(k5 + BaseR - height.Width / 2, t_Top + j * (2 * BaseR + Rc) + j * ((int)(2.4 * d) + LabelSpace));
@@ -481,7 +481,7 @@ namespace Chart
                 {
                     TitleRect = new Rectangle(k5, t_Top + j * (2 * BaseR + Rc) + (j + 1) * ((int)d + LabelSpace), 2 * BaseR, 2 * BaseR);
                     gh.DrawEllipse(mpen, TitleRect);
-                    TitleRect = new Rectangle(k5 + (BaseR - L), t_Top + j * (2 * BaseR + Rc) + (j + 1) * ((int)d + LabelSpace), 2 * L, 2 * L);
+                    TitleRect = new Rectangle(k5 + (BaseR - L), t_Top + j * (2 * BaseR + Rc) + (j + 1) * ((int)d + LabelSpace) + (BaseR - L), 2 * L, 2 * L);
                     gh.FillEllipse(mSolidBrush, TitleRect);
                     height = GetTextBounds(txtLabelFont.Font, vStringFormat, StrItem);
                     offsetPointStr = new PointF(k5 + BaseR - height.Width / 2, t_Top + j * (2 * BaseR + Rc) + j * ((int)d + LabelSpace));
@@ -497,7 +497,7 @@ namespace Chart
                 {
                     TitleRect = new Rectangle(k5, t_Top + j * (2 * BaseR + Rc), 2 * BaseR, 2 * BaseR);
                     gh.DrawEllipse(mpen, TitleRect);
-                    TitleRect = new Rectangle(k5 + (BaseR - L), t_Top + j * (2 * BaseR + Rc), 2 * L, 2 * L);
+                    TitleRect = new Rectangle(k5 + (BaseR - L), t_Top + j * (2 * BaseR + Rc) + (BaseR - L), 2 * L, 2 * L);
                     gh.FillEllipse(mSolidBrush, TitleRect);
                     height = GetTextBounds(txtLabelFont.Font, vStringFormat, StrItem);
                     // Position 2 places the name above the circle centre and the value below it,
@@ -517,7 +517,7 @@ namespace Chart
                 {
                     TitleRect = new Rectangle(k5, t_Top + j * (2 * BaseR + Rc + (int)d + LabelSpace), 2 * BaseR, 2 * BaseR);
                     gh.DrawEllipse(mpen, TitleRect);
-                    TitleRect = new Rectangle(k5 + (BaseR - L), t_Top + j * (2 * BaseR + Rc + (int)d + LabelSpace), 2 * L, 2 * L);
+                    TitleRect = new Rectangle(k5 + (BaseR - L), t_Top + j * (2 * BaseR + Rc + (int)d + LabelSpace) + (BaseR - L), 2 * L, 2 * L);
                     gh.FillEllipse(mSolidBrush, TitleRect);
                     height = GetTextBounds(txtLabelFont.Font, vStringFormat, StrItem);
                     offsetPointStr = new PointF(k5 + BaseR - height.Width / 2, t_Top + j * (2 * BaseR + Rc) + j * ((int)d + LabelSpace) + 2 * BaseR + LabelSpace);
@@ -531,7 +531,7 @@ namespace Chart
                 {
                     TitleRect = new Rectangle(k5, t_Top + j * (2 * BaseR + Rc + (int)(2.4 * d) + LabelSpace), 2 * BaseR, 2 * BaseR);
                     gh.DrawEllipse(mpen, TitleRect);
-                    TitleRect = new Rectangle(k5 + (BaseR - L), t_Top + j * (2 * BaseR + Rc + (int)(2.4 * d) + LabelSpace), 2 * L, 2 * L);
+                    TitleRect = new Rectangle(k5 + (BaseR - L), t_Top + j * (2 * BaseR + Rc + (int)(2.4 * d) + LabelSpace) + (BaseR - L), 2 * L, 2 * L);
                     gh.FillEllipse(mSolidBrush, TitleRect);
                     height = GetTextBounds(txtLabelFont.Font, vStringFormat, StrItem);
                     offsetPointStr = new PointF(k5 + BaseR - height.Width / 2, t_Top + j * (2 * BaseR + Rc) + j * ((int)(2.4 * d) + LabelSpace) + 2 * BaseR + LabelSpace);

@@ -289,7 +289,7 @@ namespace Chart
                 if (!string.IsNullOrEmpty(gridView1.GetRowCellValue(i, "gridColumn0").ToString()))
                 {
                     strstrname[j] = Convert.ToString(gridView1.GetRowCellValue(i, "gridColumn0"));
-                    dblobjCount[j] = Convert.ToSingle(gridView1.GetRowCellValue(i, "gridColumn1"));
+                    dblobjCount[j] = Convert.ToDouble(gridView1.GetRowCellValue(i, "gridColumn1"));
                     clrobjColor[j] = ColorTranslator.FromHtml(Convert.ToString(gridView1.GetRowCellValue(i, "gridColumn2")));
 
                     j++;

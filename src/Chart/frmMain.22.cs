@@ -373,9 +373,12 @@ namespace Chart
         private void txtCountPerRow_TextChanged(object sender, EventArgs e)
         {
             int intA;
-            // Non-numeric or empty text makes Convert.ToInt32 throw here, so typing that clears
-            // the box raises an exception before the range check runs.
-            intA = Convert.ToInt32(((TextEdit)this.tabNavigationPage1.Controls.Find("txtCountPerRow", true)[0]).Text);
+            // Non-numeric or empty text is ignored here, so typing that clears the box skips the
+            // range check until a number is entered.
+            if (!int.TryParse(((TextEdit)this.tabNavigationPage1.Controls.Find("txtCountPerRow", true)[0]).Text, out intA))
+            {
+                return;
+            }
             // An out-of-range value is replaced with the default; the change of Text fires this
             // handler again, which then sees a valid value and stops.
             if (intA < 1 || intA > 200)
@@ -387,7 +390,10 @@ namespace Chart
         private void txtColSpace_TextChanged(object sender, EventArgs e)
         {
             int intA;
-            intA = Convert.ToInt32(((TextEdit)this.tabNavigationPage1.Controls.Find("txtColSpace", true)[0]).Text);
+            if (!int.TryParse(((TextEdit)this.tabNavigationPage1.Controls.Find("txtColSpace", true)[0]).Text, out intA))
+            {
+                return;
+            }
             if (intA < 1 || intA > 200)
             {
                 ((TextEdit)this.tabNavigationPage1.Controls.Find("txtColSpace", true)[0]).Text = "20";
@@ -397,7 +403,10 @@ namespace Chart
         private void txtRowSpace_TextChanged(object sender, EventArgs e)
         {
             int intA;
-            intA = Convert.ToInt32(((TextEdit)this.tabNavigationPage1.Controls.Find("txtRowSpace", true)[0]).Text);
+            if (!int.TryParse(((TextEdit)this.tabNavigationPage1.Controls.Find("txtRowSpace", true)[0]).Text, out intA))
+            {
+                return;
+            }
             if (intA < 1 || intA > 200)
             {
                 ((TextEdit)this.tabNavigationPage1.Controls.Find("txtRowSpace", true)[0]).Text = "40";
@@ -407,7 +416,10 @@ namespace Chart
         private void txtRadius_TextChanged(object sender, EventArgs e)
         {
             int intA;
-            intA = Convert.ToInt32(((TextEdit)this.tabNavigationPage1.Controls.Find("txtRadius", true)[0]).Text);
+            if (!int.TryParse(((TextEdit)this.tabNavigationPage1.Controls.Find("txtRadius", true)[0]).Text, out intA))
+            {
+                return;
+            }
             // Radius allows up to 800, wider than the 1–200 range the other layout fields use.
             if (intA < 1 || intA > 800)
             {
@@ -418,7 +430,10 @@ namespace Chart
         private void txtLineWidth1_TextChanged(object sender, EventArgs e)
         {
             int intA;
-            intA = Convert.ToInt32(((TextEdit)this.tabNavigationPage1.Controls.Find("txtLineWidth1", true)[0]).Text);
+            if (!int.TryParse(((TextEdit)this.tabNavigationPage1.Controls.Find("txtLineWidth1", true)[0]).Text, out intA))
+            {
+                return;
+            }
             if (intA < 1 || intA > 200)
             {
                 ((TextEdit)this.tabNavigationPage1.Controls.Find("txtLineWidth1", true)[0]).Text = "20";
@@ -428,7 +443,10 @@ namespace Chart
         private void txtLineWidth2_TextChanged(object sender, EventArgs e)
         {
             int intA;
-            intA = Convert.ToInt32(((TextEdit)this.tabNavigationPage1.Controls.Find("txtLineWidth2", true)[0]).Text);
+            if (!int.TryParse(((TextEdit)this.tabNavigationPage1.Controls.Find("txtLineWidth2", true)[0]).Text, out intA))
+            {
+                return;
+            }
             if (intA < 1 || intA > 200)
             {
                 ((TextEdit)this.tabNavigationPage1.Controls.Find("txtLineWidth2", true)[0]).Text = "10";

@@ -168,7 +168,7 @@ namespace Chart
                 // is kept in iChartXCenter and nTitleMargineY instead.
                 k = i / iCountX;
                 l = i % iCountX;
-                if (k + 1 == x)
+                if (k + 1 == x && iCountY >= iCountX)
                 {
                     // On the last row the items are centred by shifting them half the width of the
                     // empty slots. With 7 items and 3 per row, the last row holds 1 item and 2

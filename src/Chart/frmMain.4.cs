@@ -165,7 +165,7 @@ namespace Chart {
                 // items at 3 per row leave 1 item in the last row, which moves right by
                 // (3-1)*(W+px1)/2, one full slot, to sit in the middle.
                 if ((py1 + 1) == py) {
-                    px = px0 + nCol*(W + px1) + (nLinePerRow - ((nCount - 1)%nLinePerRow + 1))*(W + px1)/2;
+                    px = px0 + nCol*(W + px1) + (Math.Min(nLinePerRow, nCount) - ((nCount - 1)%nLinePerRow + 1))*(W + px1)/2;
                 }
                 else {
                     px = px0 + nCol*(W + px1);
@@ -411,7 +411,7 @@ namespace Chart {
                 // The last row is centred by half its empty slots, with the same arithmetic as in
                 // drawchart010201.
                 if ((py1 + 1) == py) {
-                    px = px0 + nCol*(W + px1) + (nLinePerRow - ((nCount - 1)%nLinePerRow + 1))*(W + px1)/2;
+                    px = px0 + nCol*(W + px1) + (Math.Min(nLinePerRow, nCount) - ((nCount - 1)%nLinePerRow + 1))*(W + px1)/2;
                 }
                 else {
                     px = px0 + nCol*(W + px1);

@@ -216,7 +216,7 @@ namespace Chart
                     // Squares on the last row are centred by shifting them half the width of the
                     // empty slots. For example, bhz = 7 and cols = 3 leave one square on the last
                     // row, two slots empty, so it shifts by 2 * 110 / 2 = 110.
-                    px = stx + (k * (sw + li)) + (cols - ((bhz - 1) % cols + 1)) * (sw + li) / 2;
+                    px = stx + (k * (sw + li)) + (Math.Min(cols, bhz) - ((bhz - 1) % cols + 1)) * (sw + li) / 2;
                 }
                 else
                 {

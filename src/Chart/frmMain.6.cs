@@ -176,7 +176,7 @@ namespace Chart
                 // r1 is the block row and r2 is the column within that row.
                 r1 = i / nm;
                 r2 = i % nm;
-                if (r1 + 1 == n)
+                if (r1 + 1 == n && j >= nm)
                 {
                     // The last row is centred by shifting it half the width of its missing blocks.
                     // With nm = 3 and j = 7, one block remains, so the shift is (3 - 1) * 120 / 2

@@ -178,7 +178,7 @@ namespace Chart {
                 int nHexagonTopX; //单个六角形起点X
                 int nRadiusP; //单个六角形半径（百分比折算）
 
-                if (rowGroup + 1 == rowCount) {
+                if (rowGroup + 1 == rowCount && nSectorCount >= nColCount) {
                     // On the last row, the empty slots are split in half and added as a left
                     // offset, which centres the partial row. Example: 3 columns and 7 items leave
                     // 2 slots empty, shifting the row right by one pitch.

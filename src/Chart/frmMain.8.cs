@@ -183,7 +183,7 @@ namespace Chart
                 // Items fill rows left to right. k is the row and l the column within it.
                 k = e / x;  //行号
                 l = e % x; //列号
-                if (k + 1 == y)
+                if (k + 1 == y && q >= x)
                 {
                     // The last row is centred by shifting it half a pitch for each empty column.
                     // With q=7, x=3, w=100, ad=10, the last row holds 1 item and is shifted by

@@ -439,7 +439,7 @@ namespace Chart
             }
 
             //图片水纹
-            Font Pf = new Font("宋体", ChartWid / 15);
+            Font Pf = new Font("宋体", Math.Max(1, ChartWid / 15));
 
             // The watermark is drawn only when blReg is false. It is translucent black, with alpha
             // 100 of 255, and is vertically centred on the first row of items.
@@ -716,9 +716,9 @@ namespace Chart
                 // The pictorial item is a fixed size of 160 pixels and does not read a radius or
                 // border setting.
                 int x0 = (int)startP.X + ItemDiameterX / 2;
-                // The dot centre always leaves room for a two-line label block above the ring, as
-                // label position 0 does. In this chart only position 0 draws labels.
-                int y0 = (int)(starty + ix * (ItemDiameterX + ItemDisY) + (ix + 1) * (1.2 * 2 * ItemStringHeight + LDis)) + ItemDiameterX / 2;
+                // The dot centre leaves room above the ring for the label block that the label
+                // position reserves. In this chart only position 0 draws labels.
+                int y0 = (int)(starty + ix * (ItemDiameterX + ItemDisY) + ((cmbLabelPosition.SelectedIndex == 0 || cmbLabelPosition.SelectedIndex == 4) ? (ix + 1) * (1.2 * 2 * ItemStringHeight + LDis) : ((cmbLabelPosition.SelectedIndex == 1 || cmbLabelPosition.SelectedIndex == 3) ? (ix + 1) * ((int)ItemStringHeight + LDis) : 0))) + ItemDiameterX / 2;
                 p1.X = x0;
                 p1.Y = y0;
                 p2.X = x0;

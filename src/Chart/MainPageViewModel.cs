@@ -12,6 +12,7 @@ using Prism.Navigation;
 using Prism.Services;
 using Syncfusion.SfChart.XForms;
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -167,82 +168,82 @@ namespace chart
                     // Settings.EYear. This follows a financial year that runs from April to March.
                     if (branch.Contains("April"))
                     {
-                        DateTime Start = Convert.ToDateTime("01-APR-" + Settings.SYear);
-                        startdate = Start.ToString("dd-MMM-yyyy");
+                        DateTime Start = Convert.ToDateTime("01-APR-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = Start.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                         // The end date is the last day of the month, found by moving one month on
                         // and one day back. For example, 01-FEB-2024 gives 01-MAR-2024 and then
                         // 29-Feb-2024. The format "dd-MMM-yyyy" gives strings like "01-Apr-2024".
-                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (branch.Contains("May"))
                     {
-                        DateTime Start = Convert.ToDateTime("01-MAY-" + Settings.SYear);
-                        startdate = Start.ToString("dd-MMM-yyyy");
-                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        DateTime Start = Convert.ToDateTime("01-MAY-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = Start.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (branch.Contains("June"))
                     {
-                        DateTime Start = Convert.ToDateTime("01-JUN-" + Settings.SYear);
-                        startdate = Start.ToString("dd-MMM-yyyy");
-                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        DateTime Start = Convert.ToDateTime("01-JUN-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = Start.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (branch.Contains("July"))
                     {
-                        DateTime Start = Convert.ToDateTime("01-JUL-" + Settings.SYear);
-                        startdate = Start.ToString("dd-MMM-yyyy");
-                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        DateTime Start = Convert.ToDateTime("01-JUL-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = Start.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (branch.Contains("August"))
                     {
-                        DateTime Start = Convert.ToDateTime("01-AUG-" + Settings.SYear);
-                        startdate = Start.ToString("dd-MMM-yyyy");
-                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        DateTime Start = Convert.ToDateTime("01-AUG-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = Start.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (branch.Contains("September"))
                     {
-                        DateTime Start = Convert.ToDateTime("01-SEP-" + Settings.SYear);
-                        startdate = Start.ToString("dd-MMM-yyyy");
-                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        DateTime Start = Convert.ToDateTime("01-SEP-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = Start.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (branch.Contains("October"))
                     {
-                        DateTime Start = Convert.ToDateTime("01-OCT-" + Settings.SYear);
-                        startdate = Start.ToString("dd-MMM-yyyy");
-                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        DateTime Start = Convert.ToDateTime("01-OCT-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = Start.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     // Only "Nov" is checked, so both "Nov" and "November" match. The same holds
                     // for Dec, Jan and Feb.
                     if (branch.Contains("Nov"))
                     {
-                        DateTime Start = Convert.ToDateTime("01-NOV-" + Settings.SYear);
-                        startdate = Start.ToString("dd-MMM-yyyy");
-                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        DateTime Start = Convert.ToDateTime("01-NOV-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = Start.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (branch.Contains("Dec"))
                     {
-                        DateTime Start = Convert.ToDateTime("01-DEC-" + Settings.SYear);
-                        startdate = Start.ToString("dd-MMM-yyyy");
-                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        DateTime Start = Convert.ToDateTime("01-DEC-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = Start.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     // The checks are separate ifs, not else-ifs. If a name contains more than one
                     // of these substrings, the last match wins.
                     if (branch.Contains("Jan"))
                     {
-                        DateTime Start = Convert.ToDateTime("01-JAN-" + Settings.EYear);
-                        startdate = Start.ToString("dd-MMM-yyyy");
-                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        DateTime Start = Convert.ToDateTime("01-JAN-" + Settings.EYear, CultureInfo.InvariantCulture);
+                        startdate = Start.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (branch.Contains("Feb"))
                     {
-                        DateTime Start = Convert.ToDateTime("01-FEB-" + Settings.EYear);
-                        startdate = Start.ToString("dd-MMM-yyyy");
-                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        DateTime Start = Convert.ToDateTime("01-FEB-" + Settings.EYear, CultureInfo.InvariantCulture);
+                        startdate = Start.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (branch.Contains("March"))
                     {
-                        DateTime Start = Convert.ToDateTime("01-MAR-" + Settings.EYear);
-                        startdate = Start.ToString("dd-MMM-yyyy");
-                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        DateTime Start = Convert.ToDateTime("01-MAR-" + Settings.EYear, CultureInfo.InvariantCulture);
+                        startdate = Start.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = Start.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     // These URLs carry only the date range, without an ID, unlike the other
                     // Selected methods.

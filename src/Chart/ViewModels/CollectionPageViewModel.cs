@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using chart.Help;
 using System.Linq;
@@ -230,81 +231,81 @@ namespace chart.ViewModels
                     // year follows its place in the year running April to March.
                     if (month.Contains("April"))
                     {
-                        var datevalue = Convert.ToDateTime("01-APR-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-APR-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                         // Last day of the month: adding one month and subtracting one day turns
                         // 01-Feb-2024 into 29-Feb-2024.
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("May"))
                     {
-                        var datevalue = Convert.ToDateTime("01-MAY-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-MAY-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("June"))
                     {
-                        var datevalue = Convert.ToDateTime("01-JUN-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-JUN-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("July"))
                     {
-                        var datevalue = Convert.ToDateTime("01-JUL-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-JUL-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("August"))
                     {
-                        var datevalue = Convert.ToDateTime("01-AUG-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-AUG-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("September"))
                     {
-                        var datevalue = Convert.ToDateTime("01-SEP-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-SEP-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("October"))
                     {
-                        var datevalue = Convert.ToDateTime("01-OCT-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-OCT-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     // From here on matching is by three-letter prefix; the checks are independent,
                     // so the last one that matches wins.
                     if (month.Contains("Nov"))
                     {
-                        var datevalue = Convert.ToDateTime("01-NOV-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-NOV-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("Dec"))
                     {
-                        var datevalue = Convert.ToDateTime("01-DEC-" + Settings.SYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-DEC-" + Settings.SYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("Jan"))
                     {
-                        var datevalue = Convert.ToDateTime("01-JAN-" + Settings.EYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-JAN-" + Settings.EYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("Feb"))
                     {
-                        var datevalue = Convert.ToDateTime("01-FEB-" + Settings.EYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        var datevalue = Convert.ToDateTime("01-FEB-" + Settings.EYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
                     if (month.Contains("March"))
                     {
-                        // Parsing depends on the device culture recognising the English month
-                        // abbreviation.
-                        var datevalue = Convert.ToDateTime("01-MAR-" + Settings.EYear);
-                        startdate = datevalue.ToString("dd-MMM-yyyy");
-                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                        // The invariant culture reads and writes the English month abbreviation
+                        // whatever the device culture.
+                        var datevalue = Convert.ToDateTime("01-MAR-" + Settings.EYear, CultureInfo.InvariantCulture);
+                        startdate = datevalue.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                        enddate = datevalue.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     }
 
                     // No month-wise URL is included, since the view is already limited to one

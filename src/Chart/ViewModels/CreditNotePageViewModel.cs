@@ -7,6 +7,7 @@ using Prism.Commands;
 using Prism.Navigation;
 using Prism.Services;
 using System;
+using System.Globalization;
 using System.Net.Http;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
@@ -228,67 +229,67 @@ namespace chart.ViewModels
                 // match their full names.
                 if (Month.Contains("April"))
                 {
-                    DateTime thisDay = System.Convert.ToDateTime("01-APR-" + Settings.SYear);
-                    startdate = thisDay.ToString("dd-MMM-yyyy");
+                    DateTime thisDay = System.Convert.ToDateTime("01-APR-" + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = thisDay.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     // Adding one month and subtracting one day gives the true last day. For
                     // example, 01-FEB-2024 gives 29-Feb-2024.
-                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Month.Contains("May"))
                 {
-                    DateTime thisDay = System.Convert.ToDateTime("01-MAY-" + Settings.SYear);
-                    startdate = thisDay.ToString("dd-MMM-yyyy");
-                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                    DateTime thisDay = System.Convert.ToDateTime("01-MAY-" + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = thisDay.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Month.Contains("June"))
                 {
-                    DateTime thisDay = System.Convert.ToDateTime("01-JUN-" + Settings.SYear);
-                    startdate = thisDay.ToString("dd-MMM-yyyy");
-                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                    DateTime thisDay = System.Convert.ToDateTime("01-JUN-" + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = thisDay.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Month.Contains("July"))
                 {
-                    DateTime thisDay = System.Convert.ToDateTime("01-JUL-" + Settings.SYear);
-                    startdate = thisDay.ToString("dd-MMM-yyyy");
-                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                    DateTime thisDay = System.Convert.ToDateTime("01-JUL-" + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = thisDay.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Month.Contains("August"))
                 {
-                    DateTime thisDay = System.Convert.ToDateTime("01-AUG-" + Settings.SYear);
-                    startdate = thisDay.ToString("dd-MMM-yyyy");
-                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                    DateTime thisDay = System.Convert.ToDateTime("01-AUG-" + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = thisDay.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Month.Contains("September"))
                 {
-                    DateTime thisDay = System.Convert.ToDateTime("01-SEP-" + Settings.SYear);
-                    startdate = thisDay.ToString("dd-MMM-yyyy");
-                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                    DateTime thisDay = System.Convert.ToDateTime("01-SEP-" + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = thisDay.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Month.Contains("October"))
                 {
-                    DateTime thisDay = System.Convert.ToDateTime("01-OCT-" + Settings.SYear);
-                    startdate = thisDay.ToString("dd-MMM-yyyy");
-                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                    DateTime thisDay = System.Convert.ToDateTime("01-OCT-" + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = thisDay.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Month.Contains("Nov"))
                 {
-                    DateTime thisDay = System.Convert.ToDateTime("01-NOV-" + Settings.SYear);
-                    startdate = thisDay.ToString("dd-MMM-yyyy");
-                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                    DateTime thisDay = System.Convert.ToDateTime("01-NOV-" + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = thisDay.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Month.Contains("Dec"))
                 {
-                    DateTime thisDay = System.Convert.ToDateTime("01-DEC-" + Settings.SYear);
-                    startdate = thisDay.ToString("dd-MMM-yyyy");
-                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                    DateTime thisDay = System.Convert.ToDateTime("01-DEC-" + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = thisDay.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
 
@@ -296,23 +297,23 @@ namespace chart.ViewModels
                 // result is the same.
                 if (Month.Contains("Jan"))
                 {
-                    DateTime thisDay = System.Convert.ToDateTime("01-JAN-" + Settings.EYear);
-                    startdate = thisDay.ToString("dd-MMM-yyyy");
-                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                    DateTime thisDay = System.Convert.ToDateTime("01-JAN-" + Settings.EYear, CultureInfo.InvariantCulture);
+                    startdate = thisDay.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Month.Contains("Feb"))
                 {
-                    DateTime thisDay = System.Convert.ToDateTime("01-FEB-" + Settings.EYear);
-                    startdate = thisDay.ToString("dd-MMM-yyyy");
-                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                    DateTime thisDay = System.Convert.ToDateTime("01-FEB-" + Settings.EYear, CultureInfo.InvariantCulture);
+                    startdate = thisDay.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Month.Contains("March"))
                 {
-                    DateTime thisDay = System.Convert.ToDateTime("01-MAR-" + Settings.EYear);
-                    startdate = thisDay.ToString("dd-MMM-yyyy");
-                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy");
+                    DateTime thisDay = System.Convert.ToDateTime("01-MAR-" + Settings.EYear, CultureInfo.InvariantCulture);
+                    startdate = thisDay.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+                    enddate = thisDay.AddMonths(1).AddDays(-1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 // If no month matched, the fields keep the values from an earlier tap, or stay

@@ -7,6 +7,7 @@ using Prism.Commands;
 using Prism.Navigation;
 using Prism.Services;
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace chart.ViewModels
@@ -182,137 +183,137 @@ namespace chart.ViewModels
                     var title = MonthWiselist[media].Name.ToString();
                     if (title.Contains("April"))
                     {
-                        DateTime startDate = Convert.ToDateTime("01-APR-" + Settings.SYear);
+                        DateTime startDate = Convert.ToDateTime("01-APR-" + Settings.SYear, CultureInfo.InvariantCulture);
 
-                        startdate = startDate.ToString("dd-MMM-yyyy");
+                        startdate = startDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                         DateTime endDate;
                         endDate = startDate.AddMonths(1);
                         endDate = endDate.AddDays(-1);
-                        enddate = endDate.ToString("dd-MMM-yyyy");
+                        enddate = endDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                     }
                     if (title.Contains("May"))
                     {
-                        DateTime startDate = Convert.ToDateTime("01-MAY-" + Settings.SYear);
+                        DateTime startDate = Convert.ToDateTime("01-MAY-" + Settings.SYear, CultureInfo.InvariantCulture);
 
-                        startdate = startDate.ToString("dd-MMM-yyyy");
+                        startdate = startDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                         DateTime endDate;
                         endDate = startDate.AddMonths(1);
                         endDate = endDate.AddDays(-1);
-                        enddate = endDate.ToString("dd-MMM-yyyy");
+                        enddate = endDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                     }
                     if (title.Contains("June"))
                     {
-                        DateTime startDate = Convert.ToDateTime("01-JUN-" + Settings.SYear);
+                        DateTime startDate = Convert.ToDateTime("01-JUN-" + Settings.SYear, CultureInfo.InvariantCulture);
 
-                        startdate = startDate.ToString("dd-MMM-yyyy");
+                        startdate = startDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                         DateTime endDate;
                         endDate = startDate.AddMonths(1);
                         endDate = endDate.AddDays(-1);
-                        enddate = endDate.ToString("dd-MMM-yyyy");
+                        enddate = endDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                     }
                     if (title.Contains("July"))
                     {
 
-                        DateTime startDate = Convert.ToDateTime("01-JUL-" + Settings.SYear);
+                        DateTime startDate = Convert.ToDateTime("01-JUL-" + Settings.SYear, CultureInfo.InvariantCulture);
 
-                        startdate = startDate.ToString("dd-MMM-yyyy");
+                        startdate = startDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                         DateTime endDate;
                         endDate = startDate.AddMonths(1);
                         endDate = endDate.AddDays(-1);
-                        enddate = endDate.ToString("dd-MMM-yyyy");
+                        enddate = endDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                     }
                     if (title.Contains("August"))
                     {
 
-                        DateTime startDate = Convert.ToDateTime("01-AUG-" + Settings.SYear);
+                        DateTime startDate = Convert.ToDateTime("01-AUG-" + Settings.SYear, CultureInfo.InvariantCulture);
 
-                        startdate = startDate.ToString("dd-MMM-yyyy");
+                        startdate = startDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                         DateTime endDate;
                         endDate = startDate.AddMonths(1);
                         endDate = endDate.AddDays(-1);
-                        enddate = endDate.ToString("dd-MMM-yyyy");
+                        enddate = endDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                     }
                     if (title.Contains("September"))
                     {
-                        DateTime startDate = Convert.ToDateTime("01-SEP-" + Settings.SYear);
+                        DateTime startDate = Convert.ToDateTime("01-SEP-" + Settings.SYear, CultureInfo.InvariantCulture);
 
-                        startdate = startDate.ToString("dd-MMM-yyyy");
+                        startdate = startDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                         DateTime endDate;
                         endDate = startDate.AddMonths(1);
                         endDate = endDate.AddDays(-1);
-                        enddate = endDate.ToString("dd-MMM-yyyy");
+                        enddate = endDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                     }
                     if (title.Contains("October"))
                     {
-                        DateTime startDate = Convert.ToDateTime("01-OCT-" + Settings.SYear);
+                        DateTime startDate = Convert.ToDateTime("01-OCT-" + Settings.SYear, CultureInfo.InvariantCulture);
 
-                        startdate = startDate.ToString("dd-MMM-yyyy");
+                        startdate = startDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                         DateTime endDate;
                         endDate = startDate.AddMonths(1);
                         endDate = endDate.AddDays(-1);
-                        enddate = endDate.ToString("dd-MMM-yyyy");
+                        enddate = endDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                     }
                     if (title.Contains("Nov"))
                     {
-                        DateTime startDate = Convert.ToDateTime("01-NOV-" + Settings.SYear);
+                        DateTime startDate = Convert.ToDateTime("01-NOV-" + Settings.SYear, CultureInfo.InvariantCulture);
 
-                        startdate = startDate.ToString("dd-MMM-yyyy");
+                        startdate = startDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                         DateTime endDate;
                         endDate = startDate.AddMonths(1);
                         endDate = endDate.AddDays(-1);
-                        enddate = endDate.ToString("dd-MMM-yyyy");
+                        enddate = endDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                     }
 
                     if (title.Contains("Dec"))
                     {
-                        DateTime startDate = Convert.ToDateTime("01-DEC-" + Settings.SYear);
+                        DateTime startDate = Convert.ToDateTime("01-DEC-" + Settings.SYear, CultureInfo.InvariantCulture);
 
-                        startdate = startDate.ToString("dd-MMM-yyyy");
+                        startdate = startDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                         DateTime endDate;
                         endDate = startDate.AddMonths(1);
                         endDate = endDate.AddDays(-1);
-                        enddate = endDate.ToString("dd-MMM-yyyy");
+                        enddate = endDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                     }
                     if (title.Contains("Jan"))
                     {
-                        DateTime startDate = Convert.ToDateTime("01-JAN-" + Settings.EYear);
+                        DateTime startDate = Convert.ToDateTime("01-JAN-" + Settings.EYear, CultureInfo.InvariantCulture);
 
-                        startdate = startDate.ToString("dd-MMM-yyyy");
+                        startdate = startDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                         DateTime endDate;
                         endDate = startDate.AddMonths(1);
                         endDate = endDate.AddDays(-1);
-                        enddate = endDate.ToString("dd-MMM-yyyy");
+                        enddate = endDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                     }
                     if (title.Contains("Feb"))
                     {
-                        DateTime startDate = Convert.ToDateTime("01-FEB-" + Settings.EYear);
+                        DateTime startDate = Convert.ToDateTime("01-FEB-" + Settings.EYear, CultureInfo.InvariantCulture);
 
-                        startdate = startDate.ToString("dd-MMM-yyyy");
+                        startdate = startDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                         DateTime endDate;
                         endDate = startDate.AddMonths(1);
                         endDate = endDate.AddDays(-1);
-                        enddate = endDate.ToString("dd-MMM-yyyy");
+                        enddate = endDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                     }
                     if (title.Contains("March"))
                     {
-                        DateTime startDate = Convert.ToDateTime("01-MAR-" + Settings.EYear);
+                        DateTime startDate = Convert.ToDateTime("01-MAR-" + Settings.EYear, CultureInfo.InvariantCulture);
 
-                        startdate = startDate.ToString("dd-MMM-yyyy");
+                        startdate = startDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                         DateTime endDate;
                         endDate = startDate.AddMonths(1);
                         endDate = endDate.AddDays(-1);
-                        enddate = endDate.ToString("dd-MMM-yyyy");
+                        enddate = endDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                     }
                     string URLBranchwise = "api/POPendingBranchWise/" + startdate + "/" + enddate;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using Prism.Navigation;
 using Prism.Commands;
@@ -212,84 +213,84 @@ namespace chart.ViewModels
                 if (Monthname.Contains("April"))
                 {
 
-                    DateTime dat = Convert.ToDateTime("01" + "-" + "APR" + '-' + Settings.SYear);
-                    startdate = dat.ToString("dd-MMM-yyyy");
+                    DateTime dat = Convert.ToDateTime("01" + "-" + "APR" + '-' + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = dat.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     // The first of the next month minus one day gives the month's last day. For
                     // example, February ends on the 28th, or the 29th in a leap year.
                     DateTime finalend = dat.AddMonths(1).AddDays(-1);
-                    enddate = finalend.ToString("dd-MMM-yyyy");
+                    enddate = finalend.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Monthname.Contains("May"))
                 {
 
-                    DateTime dat = Convert.ToDateTime("01" + "-" + "MAY" + '-' + Settings.SYear);
-                    startdate = dat.ToString("dd-MMM-yyyy");
+                    DateTime dat = Convert.ToDateTime("01" + "-" + "MAY" + '-' + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = dat.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     DateTime finalend = dat.AddMonths(1).AddDays(-1);
-                    enddate = finalend.ToString("dd-MMM-yyyy");
+                    enddate = finalend.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Monthname.Contains("June"))
                 {
 
-                    DateTime dat = Convert.ToDateTime("01" + "-" + "JUN" + '-' + Settings.SYear);
-                    startdate = dat.ToString("dd-MMM-yyyy");
+                    DateTime dat = Convert.ToDateTime("01" + "-" + "JUN" + '-' + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = dat.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     DateTime finalend = dat.AddMonths(1).AddDays(-1);
-                    enddate = finalend.ToString("dd-MMM-yyyy");
+                    enddate = finalend.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Monthname.Contains("July"))
                 {
 
-                    DateTime dat = Convert.ToDateTime("01" + "-" + "JUL" + '-' + Settings.SYear);
-                    startdate = dat.ToString("dd-MMM-yyyy");
+                    DateTime dat = Convert.ToDateTime("01" + "-" + "JUL" + '-' + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = dat.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     DateTime finalend = dat.AddMonths(1).AddDays(-1);
-                    enddate = finalend.ToString("dd-MMM-yyyy");
+                    enddate = finalend.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Monthname.Contains("August"))
                 {
 
-                    DateTime dat = Convert.ToDateTime("01" + "-" + "AUG" + '-' + Settings.SYear);
-                    startdate = dat.ToString("dd-MMM-yyyy");
+                    DateTime dat = Convert.ToDateTime("01" + "-" + "AUG" + '-' + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = dat.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     DateTime finalend = dat.AddMonths(1).AddDays(-1);
-                    enddate = finalend.ToString("dd-MMM-yyyy");
+                    enddate = finalend.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Monthname.Contains("September"))
                 {
 
-                    DateTime dat = Convert.ToDateTime("01" + "-" + "SEP" + '-' + Settings.SYear);
-                    startdate = dat.ToString("dd-MMM-yyyy");
+                    DateTime dat = Convert.ToDateTime("01" + "-" + "SEP" + '-' + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = dat.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     DateTime finalend = dat.AddMonths(1).AddDays(-1);
-                    enddate = finalend.ToString("dd-MMM-yyyy");
+                    enddate = finalend.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Monthname.Contains("October"))
                 {
 
-                    DateTime dat = Convert.ToDateTime("01" + "-" + "OCT" + '-' + Settings.SYear);
-                    startdate = dat.ToString("dd-MMM-yyyy");
+                    DateTime dat = Convert.ToDateTime("01" + "-" + "OCT" + '-' + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = dat.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     DateTime finalend = dat.AddMonths(1).AddDays(-1);
-                    enddate = finalend.ToString("dd-MMM-yyyy");
+                    enddate = finalend.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Monthname.Contains("Nov"))
                 {
 
-                    DateTime dat = Convert.ToDateTime("01" + "-" + "NOV" + '-' + Settings.SYear);
-                    startdate = dat.ToString("dd-MMM-yyyy");
+                    DateTime dat = Convert.ToDateTime("01" + "-" + "NOV" + '-' + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = dat.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     DateTime finalend = dat.AddMonths(1).AddDays(-1);
-                    enddate = finalend.ToString("dd-MMM-yyyy");
+                    enddate = finalend.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Monthname.Contains("Dec"))
                 {
 
-                    DateTime dat = Convert.ToDateTime("01" + "-" + "DEC" + '-' + Settings.SYear);
-                    startdate = dat.ToString("dd-MMM-yyyy");
+                    DateTime dat = Convert.ToDateTime("01" + "-" + "DEC" + '-' + Settings.SYear, CultureInfo.InvariantCulture);
+                    startdate = dat.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     DateTime finalend = dat.AddMonths(1).AddDays(-1);
-                    enddate = finalend.ToString("dd-MMM-yyyy");
+                    enddate = finalend.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Monthname.Contains("Jan"))
@@ -298,28 +299,28 @@ namespace chart.ViewModels
                     // January to March take EYear while April to December take SYear, so a
                     // financial year runs April to March. For a calendar year both years are equal
                     // and the split has no effect.
-                    DateTime dat = Convert.ToDateTime("01" + "-" + "JAN" + '-' + Settings.EYear);
-                    startdate = dat.ToString("dd-MMM-yyyy");
+                    DateTime dat = Convert.ToDateTime("01" + "-" + "JAN" + '-' + Settings.EYear, CultureInfo.InvariantCulture);
+                    startdate = dat.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     DateTime finalend = dat.AddMonths(1).AddDays(-1);
-                    enddate = finalend.ToString("dd-MMM-yyyy");
+                    enddate = finalend.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Monthname.Contains("Feb"))
                 {
 
-                    DateTime dat = Convert.ToDateTime("01" + "-" + "FEB" + '-' + Settings.EYear);
-                    startdate = dat.ToString("dd-MMM-yyyy");
+                    DateTime dat = Convert.ToDateTime("01" + "-" + "FEB" + '-' + Settings.EYear, CultureInfo.InvariantCulture);
+                    startdate = dat.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     DateTime finalend = dat.AddMonths(1).AddDays(-1);
-                    enddate = finalend.ToString("dd-MMM-yyyy");
+                    enddate = finalend.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 if (Monthname.Contains("March"))
                 {
 
-                    DateTime dat = Convert.ToDateTime("01" + "-" + "MAR" + '-' + Settings.EYear);
-                    startdate = dat.ToString("dd-MMM-yyyy");
+                    DateTime dat = Convert.ToDateTime("01" + "-" + "MAR" + '-' + Settings.EYear, CultureInfo.InvariantCulture);
+                    startdate = dat.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
                     DateTime finalend = dat.AddMonths(1).AddDays(-1);
-                    enddate = finalend.ToString("dd-MMM-yyyy");
+                    enddate = finalend.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
 
                 }
                 // A month tap passes the three views other than months and no "url" key. Keep the

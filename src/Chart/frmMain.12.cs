@@ -66,7 +66,7 @@ namespace Chart
 				{
 					
 					items[i] = Convert.ToString(gridView1.GetRowCellValue(row, "gridColumn0"));
-					itemValues[i] = Convert.ToSingle(gridView1.GetRowCellValue(row, "gridColumn1"));
+					itemValues[i] = Convert.ToDouble(gridView1.GetRowCellValue(row, "gridColumn1"));
 					itemColors[i] = ColorTranslator.FromHtml(Convert.ToString(gridView1.GetRowCellValue(row, "gridColumn2")));
 					valuesTotal = valuesTotal + itemValues[row];
 					
@@ -557,7 +557,7 @@ namespace Chart
 				if (!string.IsNullOrEmpty(gridView1.GetRowCellValue(row, "gridColumn0").ToString()))
 				{
 					items[i] = Convert.ToString(gridView1.GetRowCellValue(row, "gridColumn0"));
-					itemValues[i] = Convert.ToSingle(gridView1.GetRowCellValue(row, "gridColumn1"));
+					itemValues[i] = Convert.ToDouble(gridView1.GetRowCellValue(row, "gridColumn1"));
 					itemColors[i] = ColorTranslator.FromHtml(Convert.ToString(gridView1.GetRowCellValue(row, "gridColumn2")));
 					i = i + 1;
 				}

@@ -78,7 +78,7 @@ namespace Chart
                 if (!Convert.ToString(gridView1.GetRowCellValue(cnt, "gridColumn0")).ToString().Equals(""))
                 {
                     strTitle_Level1[i] = Convert.ToString(gridView1.GetRowCellValue(cnt, "gridColumn0"));
-                    fValue_Level1[i] = Convert.ToSingle(gridView1.GetRowCellValue(cnt, "gridColumn1"));
+                    fValue_Level1[i] = Convert.ToDouble(gridView1.GetRowCellValue(cnt, "gridColumn1"));
                     color_level1[i] = ColorTranslator.FromHtml(Convert.ToString(gridView1.GetRowCellValue(cnt, "gridColumn2")));
                     i++;
 
@@ -364,7 +364,7 @@ namespace Chart
                 if (!Convert.ToString(gridView1.GetRowCellValue(cnt, "gridColumn0")).ToString().Equals(""))
                 {
                     strTitle_Level1[i] = Convert.ToString(gridView1.GetRowCellValue(cnt, "gridColumn0"));
-                    fValue_Level1[i] = Convert.ToSingle(gridView1.GetRowCellValue(cnt, "gridColumn1"));
+                    fValue_Level1[i] = Convert.ToDouble(gridView1.GetRowCellValue(cnt, "gridColumn1"));
                     color_level1[i] = ColorTranslator.FromHtml(Convert.ToString(gridView1.GetRowCellValue(cnt, "gridColumn2")));
                     i++;
 

@@ -64,7 +64,7 @@ namespace Chart
                 if (!String.IsNullOrEmpty(this.gridView1.GetRowCellValue(i, "gridColumn0").ToString()))
                 {
                     DataX[j] = Convert.ToString(gridView1.GetRowCellValue(i, "gridColumn0"));
-                    DataY[j] = Convert.ToSingle(gridView1.GetRowCellValue(i, "gridColumn1"));
+                    DataY[j] = Convert.ToDouble(gridView1.GetRowCellValue(i, "gridColumn1"));
                     DataYcolor[j] = System.Drawing.ColorTranslator.FromHtml(Convert.ToString(gridView1.GetRowCellValue(i, "gridColumn2")));
                     j++;
                 }

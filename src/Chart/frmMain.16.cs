@@ -52,7 +52,7 @@ namespace Chart
                 if (!string.IsNullOrEmpty(gridView1.GetRowCellValue(i, "gridColumn0").ToString()))
                 {
                     seriestxts[j] = Convert.ToString(gridView1.GetRowCellValue(i, "gridColumn0"));
-                    seriesvalues[j] = Convert.ToSingle(gridView1.GetRowCellValue(i, "gridColumn1"));
+                    seriesvalues[j] = Convert.ToDouble(gridView1.GetRowCellValue(i, "gridColumn1"));
                     seriescolors[j] = System.Drawing.ColorTranslator.FromHtml(Convert.ToString(gridView1.GetRowCellValue(i, "gridColumn2")));
                     sumseriesvalues = sumseriesvalues + seriesvalues[j];
                     j = j + 1;

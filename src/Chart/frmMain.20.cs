@@ -52,7 +52,7 @@ namespace Chart
                 if (!string.IsNullOrEmpty((gridView1.GetRowCellValue(i, "gridColumn0")).ToString()))
                 {
                     values[j] = Convert.ToString(gridView1.GetRowCellValue(i, "gridColumn0"));
-                    data[j] = Convert.ToSingle(gridView1.GetRowCellValue(i, "gridColumn1"));
+                    data[j] = Convert.ToDouble(gridView1.GetRowCellValue(i, "gridColumn1"));
                     j++;
                 }
             }

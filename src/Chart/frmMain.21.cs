@@ -73,7 +73,7 @@ namespace Chart
                     strstrname[j] = Convert.ToString(gridView1.GetRowCellValue(i, "gridColumn0"));
                     // The value passes through float before it is stored as a double, so it
                     // carries only single precision.
-                    dblobjCount[j] = Convert.ToSingle(gridView1.GetRowCellValue(i, "gridColumn1"));
+                    dblobjCount[j] = Convert.ToDouble(gridView1.GetRowCellValue(i, "gridColumn1"));
                     clrobjColor[j] = ColorTranslator.FromHtml(Convert.ToString(gridView1.GetRowCellValue(i, "gridColumn2")));
 
                     j++;

@@ -84,7 +84,7 @@ namespace chart.ViewModels
                  // Subscribe returns at once, so the steps after this block run before either
                  // value arrives.
                  BlobCache.LocalMachine.GetAndFetchLatest(
-                    "LandingModel",
+                    "LandingModel_" + Settings.Smonth + "_" + Settings.SYear + "_" + Settings.Emonth + "_" + Settings.EYear + "_" + Settings.Bookingdays + "_" + Settings.Proposaldays,
                     GetRemoteConferencesAsync,
                     offset => DateTimeOffset.Now - offset > new TimeSpan(0, 3, 0))
                    .Subscribe(async breaches =>

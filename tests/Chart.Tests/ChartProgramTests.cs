@@ -350,6 +350,36 @@ public class ChartProgramTests : IDisposable
     }
 
     [Fact]
+    public void FewerItemsThanARowHolds_AreDrawnWhole()
+    {
+        // 上海 alone with 广东 (the largest) on a row of five: as large as among all six
+        var clipped = new List<string>();
+        Color second = ColorTranslator.FromHtml(Colours[1]);
+        foreach (string element in new[] { "acE010101", "acE010102", "acE010103", "acE010201", "acE010202", "acE010203", "acE010204", "acE010301", "acE010302", "acE010404", "acE020103" })
+        {
+            Choose(element);
+            form.Controls.Find("TextA1", true)[0].Text = "5";
+            Press("cmdDrawChart");
+            int amongAll = Count(Picture, second, 64);
+            foreach (int row in new[] { 0, 3, 4, 5 }) Cell(row, "gridColumn0", "");
+            Press("cmdDrawChart");
+            int alone = Count(Picture, second, 64);
+            Press("cmdSample");
+            for (int i = 0; i < Colours.Length; i++) Cell(i, "gridColumn2", Colours[i]);
+            if (amongAll == 0 || alone < amongAll * 97 / 100) clipped.Add(element + ": " + amongAll + " -> " + alone);
+        }
+        Assert.Empty(clipped);
+    }
+
+    [Fact]
+    public void IconBarsWithAZeroValue_AreDrawn()
+    {
+        Cell(3, "gridColumn1", "0");
+        Choose("acE030303");
+        Assert.True(Picture.Width > 1);
+    }
+
+    [Fact]
     public void DrawWithNoNamedRows_SaysTheDataIsEmpty()
     {
         Press("cmdClearGrid");

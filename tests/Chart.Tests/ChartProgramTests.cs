@@ -185,7 +185,7 @@ public class ChartProgramTests : IDisposable
         Assert.True(small > 0 && large > small, element + ": " + small + " -> " + large);
     }
 
-    // ---- B: choose and draw ----
+    // ---- choose and draw ----
 
     [Fact]
     public void FinanceCatalogue_CirclesSquaresTrianglesRings_GrowWithTheValue()
@@ -272,7 +272,7 @@ public class ChartProgramTests : IDisposable
         }
     }
 
-    // ---- C: data jobs ----
+    // ---- data jobs ----
 
     [Fact]
     public void DeleteRow_RemovesTheFocusedRow()
@@ -392,7 +392,7 @@ public class ChartProgramTests : IDisposable
         Assert.Equal("数据内容为空！", message);
     }
 
-    // ---- D: colours and legend ----
+    // ---- colours and legend ----
 
     [Fact]
     public void ColourModes_ColourTheNamedRows()
@@ -475,7 +475,7 @@ public class ChartProgramTests : IDisposable
         }
     }
 
-    // ---- E: the picture out of the program ----
+    // ---- the picture out of the program ----
 
     [Fact]
     public void SaveChart_WritesTheChosenFormatAtPictureSize()

@@ -27,10 +27,10 @@ namespace Mobile.Tests
             (await Until(() => ChartOf(page, itemsSource)?.Series.FirstOrDefault(s => s.ItemsSource == itemsSource && s.EnableDataPointSelection), "chart of the list"))
                 .SelectedDataPointIndex = index;
 
-        // Issue H: the jobs from App's start.
+        // The jobs from App's start.
 
         [Fact]
-        public async Task Job1_WalkthroughSkipRegisterLogin_WrongPasswordRefused()
+        public async Task WalkthroughSkipRegisterLogin_WrongPasswordRefused()
         {
             var walkthrough = await Start();
             var firstSlide = ((ContentView)walkthrough.FindByName<View>("Carousel")).Content;
@@ -98,7 +98,7 @@ namespace Mobile.Tests
         static Task vmNavigate(string name) => ((NavigationViewModelBase)Current().BindingContext).NavigationService.NavigateAsync(name);
 
         [Fact]
-        public async Task Job2_LandingShowsThePeriodsFigures()
+        public async Task LandingShowsThePeriodsFigures()
         {
             var page = await Login();
             var vm = Vm<LandingPageViewModel>(page);
@@ -121,7 +121,7 @@ namespace Mobile.Tests
         [InlineData("Credit Note", "CNProrata")]
         [InlineData("PO Pending", "POPending")]
         [InlineData("Sales Prorata", "SalesProrata")]
-        public async Task Job3_ModuleCharts_BranchAndMonthTapsOpenTheirDetail_RefreshAndHome(string entry, string module)
+        public async Task ModuleCharts_BranchAndMonthTapsOpenTheirDetail_RefreshAndHome(string entry, string module)
         {
             var landing = await Login();
             if (entry == "Sales Confirmation")
@@ -187,7 +187,7 @@ namespace Mobile.Tests
         }
 
         [Fact]
-        public async Task Job4_Occupancy_MediaTypeOpensItsCities()
+        public async Task Occupancy_MediaTypeOpensItsCities()
         {
             Vm<LandingPageViewModel>(await Login()).OccupancyvalueTapCommand.Execute();
             var occupancy = (OccupancyPage)(await Shown<Pages>()).Children[0];
@@ -210,7 +210,7 @@ namespace Mobile.Tests
         }
 
         [Fact]
-        public async Task Job5_Outstanding_SearchDetailAndMailSent()
+        public async Task Outstanding_SearchDetailAndMailSent()
         {
             Vm<LandingPageViewModel>(await Login()).PaymentsvalueTapCommand.Execute();
             var page = (OutstandingPage)(await Shown<Pages>()).Children[1];
@@ -259,7 +259,7 @@ namespace Mobile.Tests
         }
 
         [Fact]
-        public async Task Job6_Receipts_WithSearch()
+        public async Task Receipts_WithSearch()
         {
             Vm<LandingPageViewModel>(await Login()).PaymentsvalueTapCommand.Execute();
             var page = (ReceiptPage)(await Shown<Pages>()).Children[2];
@@ -273,7 +273,7 @@ namespace Mobile.Tests
         }
 
         [Fact]
-        public async Task Job7_BookingAndProposalLists_LoadMore_CardOpensDetail()
+        public async Task BookingAndProposalLists_LoadMore_CardOpensDetail()
         {
             var landing = await Login();
             foreach (var (entry, title, field) in new[] { ("Booking", "Booking Media", "LastBookedDate"), ("Proposal", "Proposal Media", "LastProposedDate") })
@@ -303,7 +303,7 @@ namespace Mobile.Tests
         }
 
         [Fact]
-        public async Task Job8_SettingsSaved_DashboardAsksForThoseDates()
+        public async Task SettingsSaved_DashboardAsksForThoseDates()
         {
             Named<Button>(await Login(), "Settings").Command.Execute(null);
             var page = await Shown<SettingsPage>();
@@ -333,7 +333,7 @@ namespace Mobile.Tests
         }
 
         [Fact]
-        public async Task Job9_Logout_ForgetsTheUser()
+        public async Task Logout_ForgetsTheUser()
         {
             Named<Button>(await Login(), "Settings").Command.Execute(null);
             Vm<SettingsPageViewModel>(await Shown<SettingsPage>()).Logoutbutton_Clicked.Execute();

@@ -296,7 +296,7 @@ namespace chart
         {
             try
             {
-                await GetConferencesAsync();
+                await LoadDataAsync();
             }
             catch (Exception ex)
             {
@@ -311,7 +311,7 @@ namespace chart
         #region Override Methods
         /// <summary>
         /// Loads the charts on every navigation to this page. If loading throws, IsBusy is left to
-        /// GetConferencesAsync, which clears it itself.
+        /// LoadDataAsync, which clears it itself.
         /// </summary>
         public override async void OnNavigatingTo(INavigationParameters parameters)
         {
@@ -320,7 +320,7 @@ namespace chart
             try
             {
                 IsBusy = true;
-                await GetConferencesAsync();
+                await LoadDataAsync();
                 IsBusy = false;
             }
             catch (Exception ex)
@@ -335,7 +335,7 @@ namespace chart
         /// Builds the overview URLs for the whole range in Settings, without any ID filter, and
         /// loads them.
         /// </summary>
-        private async Task GetConferencesAsync()
+        private async Task LoadDataAsync()
         {
             IsBusy = true;
 

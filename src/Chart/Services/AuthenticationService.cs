@@ -13,7 +13,7 @@ namespace chart.Services
     {
         INavigationService _navigationService { get; }
         public GenericRestClient<UsermasterModels> _genericRestClient { get; set; }
-        public List<UsermasterModels> AcquaintanceList { get; set; }
+        public List<UsermasterModels> UserList { get; set; }
         private IPageDialogService _pageDialogService { get; }
         public AuthenticationService(INavigationService navigationService, IPageDialogService pageDialogService)
         {
@@ -24,22 +24,22 @@ namespace chart.Services
         {
             await GetuserlistAsync(username, password);
 
-            for (int i = 0; i < AcquaintanceList.Count; i++)
+            for (int i = 0; i < UserList.Count; i++)
             {
-                bool Acquaintance = string.Equals(AcquaintanceList[i].UserName, username, StringComparison.OrdinalIgnoreCase);
+                bool nameMatches = string.Equals(UserList[i].UserName, username, StringComparison.OrdinalIgnoreCase);
 
-                bool pass = string.Equals(AcquaintanceList[i].Password, password, StringComparison.Ordinal);
-                if (Acquaintance & pass)
+                bool pass = string.Equals(UserList[i].Password, password, StringComparison.Ordinal);
+                if (nameMatches & pass)
                 {
                     try
                     {
                         Help.Settings.Current.UserName = username;
                         Help.Settings.Current.Password = password;
-                        Help.Settings.Current.ID = AcquaintanceList[i].UserId;
+                        Help.Settings.Current.ID = UserList[i].UserId;
 
                         Help.Settings.usernameSettings = username;
                         Help.Settings.passwordSettings = password;
-                        Help.Settings.idSettings = AcquaintanceList[i].UserId;
+                        Help.Settings.idSettings = UserList[i].UserId;
                         Help.Settings.Smonth = "Apr";
                         Help.Settings.Emonth = "Mar";
                         var Year = DateTime.Now.Year.ToString();
@@ -73,11 +73,11 @@ namespace chart.Services
         {
             try
             {
-                AcquaintanceList = new List<UsermasterModels>();
+                UserList = new List<UsermasterModels>();
                 string url_UsermasterModels = "api/CompanyAdmin/Search";
                 _genericRestClient = new GenericRestClient<UsermasterModels>();
 
-                AcquaintanceList = await _genericRestClient.GetAsync(username, password, url_UsermasterModels);
+                UserList = await _genericRestClient.GetAsync(username, password, url_UsermasterModels);
             }
             catch (Exception ex)
             {

@@ -82,7 +82,7 @@ namespace chart.ViewModels
                     {
 
                         i = 1;
-                        await GetConferencesAsync();
+                        await LoadDataAsync();
                     }
                     else
                     {
@@ -135,7 +135,7 @@ namespace chart.ViewModels
             }
 
         }
-        public async Task GetConferencesAsync()
+        public async Task LoadDataAsync()
         {
 
             IsBusy = true;
@@ -155,11 +155,11 @@ namespace chart.ViewModels
 
                    // A cached entry older than 3 seconds triggers a fetch from the web service.
                    return elapsed.TotalSeconds > 3;
-               }).Subscribe(breaches =>
+               }).Subscribe(latest =>
                {
 
                    // An empty result leaves the current list unchanged.
-                   if (breaches.Count != 0)
+                   if (latest.Count != 0)
                    {
                        // Nothing is shown while Medialist is null, so callers must assign a
                        // collection before the first load.
@@ -169,7 +169,7 @@ namespace chart.ViewModels
                            // callback can arrive on a background thread.
                            Device.BeginInvokeOnMainThread(async () => {
                                Medialist = new ObservableCollection<MediaModels>();
-                               foreach (var dataRow in breaches)
+                               foreach (var dataRow in latest)
                                {
                                    Medialist.Add(dataRow);
                                }
@@ -241,10 +241,10 @@ namespace chart.ViewModels
                 }
                 else
                 {
-                    // i is set to 1 because GetConferencesAsync supplies page 1.
+                    // i is set to 1 because LoadDataAsync supplies page 1.
                     i = 1;
                     Medialist = new ObservableCollection<MediaModels>();
-                    await GetConferencesAsync();
+                    await LoadDataAsync();
                 }
 
 

@@ -43,7 +43,7 @@ namespace chart.ViewModels
         {
             try
             {
-                await GetConferencesAsync();
+                await LoadDataAsync();
             }
             catch (Exception e)
             {
@@ -51,7 +51,7 @@ namespace chart.ViewModels
             }
         }
         /// <summary>
-        /// Loads charts on arrival. If GetConferencesAsync throws, IsBusy stays true because the
+        /// Loads charts on arrival. If LoadDataAsync throws, IsBusy stays true because the
         /// reset sits inside the try.
         /// </summary>
         public async override void OnNavigatingTo(INavigationParameters parameters)
@@ -60,7 +60,7 @@ namespace chart.ViewModels
             try
             {
                 IsBusy = true;
-                await GetConferencesAsync();
+                await LoadDataAsync();
                 IsBusy = false;
             }
             catch (Exception e)
@@ -73,7 +73,7 @@ namespace chart.ViewModels
         /// Builds the four year-wide campaign URLs and lets GetdataAsync fill the chart lists;
         /// IsBusy is cleared after the catch, so it resets even when loading fails.
         /// </summary>
-        private async Task GetConferencesAsync()
+        private async Task LoadDataAsync()
         {
 
             IsBusy = true;

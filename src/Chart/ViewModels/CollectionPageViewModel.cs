@@ -45,7 +45,7 @@ namespace chart.ViewModels
         {
             try
             {
-                await GetConferencesAsync();
+                await LoadDataAsync();
             }
             catch (Exception e)
             {
@@ -53,7 +53,7 @@ namespace chart.ViewModels
             }
         }
         /// <summary>
-        /// IsBusy is reset only on success; GetConferencesAsync also clears it in its own finish
+        /// IsBusy is reset only on success; LoadDataAsync also clears it in its own finish
         /// step.
         /// </summary>
         public async override void OnNavigatingTo(INavigationParameters parameters)
@@ -62,7 +62,7 @@ namespace chart.ViewModels
             try
             {
                 IsBusy = true;
-                await GetConferencesAsync();
+                await LoadDataAsync();
                 IsBusy = false;
             }
             catch (Exception e)
@@ -191,7 +191,7 @@ namespace chart.ViewModels
         /// GetdataAsync receives branch, month, client, sales in that order; IsBusy is cleared even
         /// after a caught failure.
         /// </summary>
-        private async Task GetConferencesAsync()
+        private async Task LoadDataAsync()
         {
 
             IsBusy = true;

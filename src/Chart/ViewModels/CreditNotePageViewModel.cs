@@ -158,7 +158,7 @@ namespace chart.ViewModels
         {
             try
             {
-                await GetConferencesAsync();
+                await LoadDataAsync();
             }
             catch (Exception ex)
             {
@@ -168,7 +168,7 @@ namespace chart.ViewModels
 
         /// <summary>
         /// async void: exceptions after the first await are caught here, not by the caller. IsBusy
-        /// is cleared on success; GetConferencesAsync also clears it itself.
+        /// is cleared on success; LoadDataAsync also clears it itself.
         /// </summary>
         public override async void OnNavigatingTo(INavigationParameters parameters)
         {
@@ -176,7 +176,7 @@ namespace chart.ViewModels
             try
             {
                 IsBusy = true;
-                await GetConferencesAsync();
+                await LoadDataAsync();
                 IsBusy = false;
             }
             catch (Exception ex)
@@ -192,7 +192,7 @@ namespace chart.ViewModels
         /// month to day 31 of the end month. For example, Smonth "Apr", SYear 2023, Emonth "Mar",
         /// EYear 2024 gives "01-Apr-2023" to "31-Mar-2024".
         /// </summary>
-        private async Task GetConferencesAsync()
+        private async Task LoadDataAsync()
         {
             IsBusy = true;
             try

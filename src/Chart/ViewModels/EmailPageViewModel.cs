@@ -114,7 +114,7 @@ namespace chart.ViewModels
                 Recieverslist = null;
                 Message = null;
                 Subject = null;
-                await GetConferencesAsync(AccountID);
+                await LoadDataAsync(AccountID);
             }
             catch (Exception ex)
             {
@@ -229,7 +229,7 @@ namespace chart.ViewModels
                         }
                     }
                 }
-                await GetConferencesAsync(x.ID);
+                await LoadDataAsync(x.ID);
             }
             catch (Exception ex)
             {
@@ -267,7 +267,7 @@ namespace chart.ViewModels
             get => _TemplatesList;
             set => SetProperty(ref _TemplatesList, value);
         }
-        private async Task GetConferencesAsync(decimal accountId)
+        private async Task LoadDataAsync(decimal accountId)
         {
             IsBusy = true;
             try

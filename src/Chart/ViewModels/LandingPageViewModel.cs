@@ -49,7 +49,7 @@ namespace chart.ViewModels
         {
             try
             {
-                await GetRemoteConferencesAsync();
+                await LoadRemoteDataAsync();
             }
             catch (Exception ex)
             {
@@ -64,7 +64,7 @@ namespace chart.ViewModels
             try
             {
                 IsBusy = true;
-                await GetConferencesAsync();
+                await LoadDataAsync();
                 IsBusy = false;
             }
             catch (Exception ex)
@@ -73,7 +73,7 @@ namespace chart.ViewModels
             }
         }
 
-        public async Task GetConferencesAsync()
+        public async Task LoadDataAsync()
         {
             IsBusy = true;
 
@@ -85,22 +85,22 @@ namespace chart.ViewModels
                  // value arrives.
                  BlobCache.LocalMachine.GetAndFetchLatest(
                     "LandingModel_" + Settings.Smonth + "_" + Settings.SYear + "_" + Settings.Emonth + "_" + Settings.EYear + "_" + Settings.Bookingdays + "_" + Settings.Proposaldays,
-                    GetRemoteConferencesAsync,
+                    LoadRemoteDataAsync,
                     offset => DateTimeOffset.Now - offset > new TimeSpan(0, 3, 0))
-                   .Subscribe(async breaches =>
+                   .Subscribe(async latest =>
                    {
                        // With no cached list, the service is queried directly.
-                       if (breaches != null)
+                       if (latest != null)
                        {
                            // Only the last entry is shown; an empty list sets it to null.
-                           LandingModelValue = breaches.LastOrDefault();
+                           LandingModelValue = latest.LastOrDefault();
                            IsBusy = false;
                        }
                        else
                        {
                            try
                            {
-                               await GetRemoteConferencesAsync();
+                               await LoadRemoteDataAsync();
                            }
                            catch (Exception error)
                            {
@@ -117,7 +117,7 @@ namespace chart.ViewModels
             catch (Exception ex)
             {
                 Crashes.TrackError(ex);
-                await GetRemoteConferencesAsync();
+                await LoadRemoteDataAsync();
                 IsBusy = false;
 
             }
@@ -127,7 +127,7 @@ namespace chart.ViewModels
 
 
 
-        public async Task<List<LandingModel>> GetRemoteConferencesAsync()
+        public async Task<List<LandingModel>> LoadRemoteDataAsync()
         {
             IsBusy = true;
             var lander = new List<LandingModel>();

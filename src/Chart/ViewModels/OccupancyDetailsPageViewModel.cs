@@ -78,8 +78,8 @@ namespace chart.ViewModels
                 }
                 catch { }
                 // Runs without being awaited, so navigation is not held up. IsBusy is cleared
-                // below before loading ends; GetConferencesAsync sets it again itself.
-                _ = GetConferencesAsync(cityid, mediatypeid);
+                // below before loading ends; LoadDataAsync sets it again itself.
+                _ = LoadDataAsync(cityid, mediatypeid);
             }
             catch (Exception exception)
             {
@@ -93,7 +93,7 @@ namespace chart.ViewModels
         
        
 
-        private async Task GetConferencesAsync(int cityid,int mediaytypeid)
+        private async Task LoadDataAsync(int cityid,int mediaytypeid)
         {
             IsBusy = true;
             try

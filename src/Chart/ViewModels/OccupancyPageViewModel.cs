@@ -43,7 +43,7 @@ namespace chart.ViewModels
         {
             try
             {
-                await GetConferencesAsync();
+                await LoadDataAsync();
             }
             catch (Exception exception)
             {
@@ -79,8 +79,8 @@ namespace chart.ViewModels
             try
             {
                 // Loading is started without being awaited, so the page appears at once. IsBusy is
-                // managed again inside GetConferencesAsync.
-                _ = GetConferencesAsync();
+                // managed again inside LoadDataAsync.
+                _ = LoadDataAsync();
 
             }
             catch (Exception exception)
@@ -95,7 +95,7 @@ namespace chart.ViewModels
         
        
 
-        private async Task GetConferencesAsync()
+        private async Task LoadDataAsync()
         {
             IsBusy = true;
             try

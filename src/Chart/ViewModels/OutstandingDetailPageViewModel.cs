@@ -92,14 +92,14 @@ namespace chart.ViewModels
             {
 
                 // A value of the wrong type throws here and is logged. A missing key gives null,
-                // which then fails on accounts.ID inside GetConferencesAsync.
+                // which then fails on accounts.ID inside LoadDataAsync.
                 Outstandingaccount Accountpara = (Outstandingaccount)parameters["account"];
                
                     Account = Accountpara;
 
                 // Started without being awaited, so IsBusy is cleared below while loading still
                 // runs.
-                _ = GetConferencesAsync(Accountpara);
+                _ = LoadDataAsync(Accountpara);
 
             }
             catch (Exception exception)
@@ -112,7 +112,7 @@ namespace chart.ViewModels
 
         #region Public Methods    
 
-        private async Task GetConferencesAsync(Outstandingaccount accounts)
+        private async Task LoadDataAsync(Outstandingaccount accounts)
         {
             IsBusy = true;
             try

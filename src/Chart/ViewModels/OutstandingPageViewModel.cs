@@ -53,7 +53,7 @@ namespace chart.ViewModels
             RefreshCommand = new DelegateCommand(Refresh);
         }
         /// <summary>
-        /// Pull-to-refresh drives IsRefreshing. GetRemoteConferencesAsync also sets IsBusy on its
+        /// Pull-to-refresh drives IsRefreshing. LoadRemoteDataAsync also sets IsBusy on its
         /// own.
         /// </summary>
         private async void Refresh()
@@ -61,7 +61,7 @@ namespace chart.ViewModels
             IsRefreshing = true;
             try
             {
-                await GetRemoteConferencesAsync();
+                await LoadRemoteDataAsync();
             }
             catch (Exception exception)
             {
@@ -80,7 +80,7 @@ namespace chart.ViewModels
             {
 
                 IsBusy = true;
-                await GetRemoteConferencesAsync();
+                await LoadRemoteDataAsync();
                 IsBusy = false;
             }
             catch (Exception exception)
@@ -95,7 +95,7 @@ namespace chart.ViewModels
         /// Returns an empty list when offline or when the request throws. In both cases Accountlist
         /// is left as it was and no alert is shown.
         /// </summary>
-        private async Task<List<Outstandingaccount>> GetRemoteConferencesAsync()
+        private async Task<List<Outstandingaccount>> LoadRemoteDataAsync()
         {
             IsBusy = true;
             List<Outstandingaccount> listitems = new List<Outstandingaccount>();

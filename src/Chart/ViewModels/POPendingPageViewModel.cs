@@ -32,7 +32,7 @@ namespace chart.ViewModels
         {
             try
             {
-                await GetConferencesAsync();
+                await LoadDataAsync();
 
             }
             catch (Exception ex)
@@ -47,7 +47,7 @@ namespace chart.ViewModels
             try
             {
                 IsBusy = true;
-                await GetConferencesAsync();
+                await LoadDataAsync();
                 IsBusy = false;
             }
             catch (Exception ex)
@@ -150,7 +150,7 @@ namespace chart.ViewModels
 
             }
         }
-        private async Task GetConferencesAsync()
+        private async Task LoadDataAsync()
         {
             IsBusy = true;
             try

@@ -47,7 +47,7 @@ namespace chart.ViewModels
                 if (CrossConnectivity.Current.IsConnected)
                 {
                     
-                    await GetRemoteConferencesAsync();
+                    await LoadRemoteDataAsync();
                 }
             }
             catch (Exception ex)
@@ -68,7 +68,7 @@ namespace chart.ViewModels
                 
                
 
-                await GetConferencesAsync();
+                await LoadDataAsync();
               
                 IsBusy = false;
                 
@@ -79,7 +79,7 @@ namespace chart.ViewModels
 
             }
         }
-        public async Task GetConferencesAsync()
+        public async Task LoadDataAsync()
         {
             
 
@@ -92,22 +92,22 @@ namespace chart.ViewModels
 
                 BlobCache.LocalMachine.GetAndFetchLatest(
                       "Receipts_" + Settings.Smonth + "_" + Settings.SYear + "_" + Settings.Emonth + "_" + Settings.EYear,
-                        GetRemoteConferencesAsync,
+                        LoadRemoteDataAsync,
                         offset =>
                         {
                             var elapsed = DateTimeOffset.Now - offset;
                             return elapsed.TotalSeconds > 30;
                         })
-                       .Subscribe(async breaches =>
+                       .Subscribe(async latest =>
                        {
 
-                           if (breaches != null)
+                           if (latest != null)
                            {
-                               Receiptlist = new ObservableCollection<DocumentView>(breaches);
+                               Receiptlist = new ObservableCollection<DocumentView>(latest);
                            }
                            else
                            {
-                               await GetRemoteConferencesAsync();
+                               await LoadRemoteDataAsync();
                            }
                        }, ex => Crashes.TrackError(ex));
 
@@ -115,13 +115,13 @@ namespace chart.ViewModels
             catch (Exception ex)
             {
                 Crashes.TrackError(ex);
-                await GetRemoteConferencesAsync();
+                await LoadRemoteDataAsync();
             }
 
 
             IsBusy = false;
         }
-        private async Task<List<DocumentView>> GetRemoteConferencesAsync()
+        private async Task<List<DocumentView>> LoadRemoteDataAsync()
         {
             IsBusy = true;
             List<DocumentView> result = new List<DocumentView>();

@@ -148,7 +148,7 @@ namespace chart.ViewModels
         {
             try
             {
-                await GetConferencesAsync();
+                await LoadDataAsync();
             }
             catch (Exception ex)
             {
@@ -162,7 +162,7 @@ namespace chart.ViewModels
             try
             {
                 IsBusy = true;
-                await GetConferencesAsync();
+                await LoadDataAsync();
                 IsBusy = false;
 
             }
@@ -171,7 +171,7 @@ namespace chart.ViewModels
                 Crashes.TrackError(ex);
             }
         }
-        private async Task GetConferencesAsync()
+        private async Task LoadDataAsync()
         {
             // The busy flag is set and cleared here as well, so a reset shows the indicator even
             // though it does not set IsBusy itself.
@@ -194,7 +194,7 @@ namespace chart.ViewModels
                 Crashes.TrackError(ex);
             }
 
-            // GetConferencesAsync catches its own errors, so this line runs on failure too and the
+            // LoadDataAsync catches its own errors, so this line runs on failure too and the
             // indicator never stays on.
             IsBusy = false;
         }

@@ -42,7 +42,7 @@ namespace chart.ViewModels
 
         GenericRestClient<string> _genericRestClient;
         GenericRestClient<string> _genericClient;
-        string financaialyear;
+        string financialyear;
         private string _Proposaldays;
         public string Proposaldays
         {
@@ -72,7 +72,7 @@ namespace chart.ViewModels
             _genericRestClient = new GenericRestClient<string>();
             _genericClient = new GenericRestClient<string>();
 
-            deviceService.BeginInvokeOnMainThread(() => { GetConferencesAsync(); ; });
+            deviceService.BeginInvokeOnMainThread(() => { LoadDataAsync(); ; });
             Bydefault();
         }
         private void Logoutbutton()
@@ -148,7 +148,7 @@ namespace chart.ViewModels
             Help.Settings.Bookingdays = Bookingdays;
             NavigationService.NavigateAsync("/NavigationPage/LandingPage");
         }
-        public void GetConferencesAsync()
+        public void LoadDataAsync()
         {
 
             try
@@ -170,15 +170,15 @@ namespace chart.ViewModels
                         DateTime dateTime = result.AddYears(-i);
                         if (dateTime.Month >= 4 && dateTime.Month <= 12)
                         {
-                            financaialyear = $"{dateTime.Year}-{dateTime.AddYears(+1).Year}";
+                            financialyear = $"{dateTime.Year}-{dateTime.AddYears(+1).Year}";
                         }
                         else
                         {
-                            financaialyear = $"{dateTime.AddYears(-1).Year}-{dateTime.Year}";
+                            financialyear = $"{dateTime.AddYears(-1).Year}-{dateTime.Year}";
 
                         }
 
-                        MonthList1.Add(financaialyear);
+                        MonthList1.Add(financialyear);
                     }
                     MonthList = new ObservableCollection<string>();
                     MonthList.Clear();
@@ -195,8 +195,8 @@ namespace chart.ViewModels
                     for (int i = 0; i < 10; i++)
                     {
                         DateTime dateTime = result.AddYears(-i);
-                        financaialyear = $"{dateTime.Year}";
-                        MonthList1.Add(financaialyear);
+                        financialyear = $"{dateTime.Year}";
+                        MonthList1.Add(financialyear);
                     }
                     MonthList = new ObservableCollection<string>();
                     MonthList.Clear();

@@ -36,7 +36,7 @@ namespace chart.Views
                 // picked under the previous year pattern.
                 Monthentry.Text = null;
                 ((ViewModels.SettingsPageViewModel)BindingContext).SelectedMonthitem = null;
-                ((ViewModels.SettingsPageViewModel)BindingContext).GetConferencesAsync();
+                ((ViewModels.SettingsPageViewModel)BindingContext).LoadDataAsync();
             }
             catch (Exception ex)
             {

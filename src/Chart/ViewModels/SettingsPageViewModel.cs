@@ -72,7 +72,7 @@ namespace chart.ViewModels
             _genericRestClient = new GenericRestClient<string>();
             _genericClient = new GenericRestClient<string>();
 
-            deviceService.BeginInvokeOnMainThread(() => { LoadDataAsync(); ; });
+            deviceService.BeginInvokeOnMainThread(LoadDataAsync);
             Bydefault();
         }
         private void Logoutbutton()

@@ -80,7 +80,7 @@ namespace Mobile.Tests
         }
 
         [Fact]
-        public async Task LoginCommand_CannotRunWhileAFieldIsBlank()
+        public async Task LoginCommand_CannotRunWhileAFieldIsBlankOrALoginRuns()
         {
             await Start();
             await vmNavigate("LoginPage");
@@ -92,6 +92,13 @@ namespace Mobile.Tests
             login.Password = "admin123";
             Assert.True(login.LoginCommand.CanExecute());
             login.UserName = "";
+            Assert.False(login.LoginCommand.CanExecute());
+            // while a login runs the button turns off
+            login.UserName = "admin";
+            var changed = 0;
+            login.LoginCommand.CanExecuteChanged += (s, e) => changed++;
+            login.IsBusy = true;
+            Assert.True(changed > 0);
             Assert.False(login.LoginCommand.CanExecute());
         }
 

@@ -588,13 +588,17 @@ namespace Chart
             }
 
             //增加标签
+            // labelBlock is the room each row keeps above its dots for the label position.
+            double labelBlock = 0;
             if (cmbLabelPosition.SelectedIndex == 0 || cmbLabelPosition.SelectedIndex == 4)
             {
                 ChartHigh = ChartHigh + row * ((int)(1.2 * 2 * ItemStringHeight) + LDis);
+                labelBlock = 1.2 * 2 * ItemStringHeight + LDis;
             }
             else if (cmbLabelPosition.SelectedIndex == 1 || cmbLabelPosition.SelectedIndex == 3)
             {
                 ChartHigh = ChartHigh + row * ((int)ItemStringHeight + LDis);
+                labelBlock = (int)ItemStringHeight + LDis;
             }
 
             //计算垂直高度
@@ -718,7 +722,7 @@ namespace Chart
                 int x0 = (int)startP.X + ItemDiameterX / 2;
                 // The dot centre leaves room above the ring for the label block that the label
                 // position reserves. In this chart only position 0 draws labels.
-                int y0 = (int)(starty + ix * (ItemDiameterX + ItemDisY) + ((cmbLabelPosition.SelectedIndex == 0 || cmbLabelPosition.SelectedIndex == 4) ? (ix + 1) * (1.2 * 2 * ItemStringHeight + LDis) : ((cmbLabelPosition.SelectedIndex == 1 || cmbLabelPosition.SelectedIndex == 3) ? (ix + 1) * ((int)ItemStringHeight + LDis) : 0))) + ItemDiameterX / 2;
+                int y0 = (int)(starty + ix * (ItemDiameterX + ItemDisY) + (ix + 1) * labelBlock) + ItemDiameterX / 2;
                 p1.X = x0;
                 p1.Y = y0;
                 p2.X = x0;

@@ -30,16 +30,11 @@ namespace Chart
         /// <returns></returns>
         public static List<PointF> GetPath(string sFile)
         {
-            StreamReader fileReader = new StreamReader(sFile);
             List<PointF> opt = new List<PointF>();
             string[] arrData;
-            try
+            using (StreamReader fileReader = new StreamReader(sFile))
             {
                 arrData = fileReader.ReadToEnd().Split(' ');
-            }
-            finally
-            {
-                fileReader.Close();
             }
 
             foreach (string t in arrData)

@@ -47,7 +47,7 @@ public class ChartProgramTests : IDisposable
         form = new frmMain();
         form.Show();
         Application.DoEvents();
-        for (int i = 0; i < Colours.Length; i++) Cell(i, "gridColumn2", Colours[i]);
+        ColourRows();
     }
 
     public void Dispose()
@@ -63,6 +63,11 @@ public class ChartProgramTests : IDisposable
     GridView Grid => Get<GridView>("gridView1");
     Bitmap Picture => new Bitmap(Get<PictureBox>("picChart").Image);
     void Cell(int row, string column, string value) => Grid.SetRowCellValue(row, column, value);
+    /// <summary>Gives each example row its own colour.</summary>
+    void ColourRows()
+    {
+        for (int i = 0; i < Colours.Length; i++) Cell(i, "gridColumn2", Colours[i]);
+    }
     string Value(GridView view, int row, string column) => view.GetRowCellValue(row, column).ToString();
     /// <summary>
     /// Runs the finalizers of the program's undisposed bitmaps, brushes and fonts now, while nothing draws: under
@@ -365,7 +370,7 @@ public class ChartProgramTests : IDisposable
             Press("cmdDrawChart");
             int alone = Count(Picture, second, 64);
             Press("cmdSample");
-            for (int i = 0; i < Colours.Length; i++) Cell(i, "gridColumn2", Colours[i]);
+            ColourRows();
             if (amongAll == 0 || alone < amongAll * 97 / 100) clipped.Add(element + ": " + amongAll + " -> " + alone);
         }
         Assert.Empty(clipped);

@@ -59,6 +59,7 @@ namespace Mobile.Tests
             await Shown<LandingPage>();
             Assert.Equal("admin", Settings.usernameSettings);
             Assert.Equal(1m, Settings.Current.ID);
+            Assert.Equal("", Settings.passwordSettings);
         }
 
         [Fact]

@@ -38,7 +38,8 @@ namespace chart.Services
                         Help.Settings.Current.ID = UserList[i].UserId;
 
                         Help.Settings.usernameSettings = username;
-                        Help.Settings.passwordSettings = password;
+                        // Only the user name and id are remembered; the password is not kept on the device.
+                        Help.Settings.passwordSettings = string.Empty;
                         Help.Settings.idSettings = UserList[i].UserId;
                         Help.Settings.Smonth = "Apr";
                         Help.Settings.Emonth = "Mar";

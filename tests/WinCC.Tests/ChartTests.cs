@@ -56,6 +56,8 @@ public class ChartTests
     int red = Count(bitmap, Color.Red), green = Count(bitmap, Color.Lime);
     Assert.True(green > 1000);
     Assert.InRange(red / (double)green, 2.7, 3.3);
+    // the helpers' sample table carries its colour row
+    Assert.NotNull(new PieChart(300, 300) { WinCCDataTable = HelperFunctions.GetDataTable() }.Draw());
   }
 
   static Bitmap DrawTrend(CustomTimeZone zone, out TimeAxis timeAxis, TrendControl control = null)

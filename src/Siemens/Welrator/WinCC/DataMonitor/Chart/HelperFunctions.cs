@@ -55,8 +55,15 @@ namespace Siemens.Welrator.WinCC.DataMonitor.Chart
       {
         dataRow[row] = rdnm.Next(min, max);
       }
-      // Only one row is added; the charts also read a colour row at index 1.
       result.Rows.Add(dataRow);
+      // The charts read the colour of each value column from row 1.
+      DataRow colorRow = result.NewRow();
+      string[] colors = { "Red", "Green", "Blue", "Orange", "Purple" };
+      for (int column = 1; column <= 5; column++)
+      {
+        colorRow[column] = colors[column - 1];
+      }
+      result.Rows.Add(colorRow);
 
       return result;
     }

@@ -342,9 +342,9 @@ namespace Chart
                     g1.DrawString(label, txtLabelFont.Font, new SolidBrush(clrLabelFont.Color), point);
                 }
             }
-            // The watermark font size is s/15 in integer division, so it scales with the chart
-            // width.
-            Font myfont = new Font("宋体", (float)(s / 15));
+            // The watermark font size is s/15 in integer division, at least 1, so it scales with
+            // the chart width.
+            Font myfont = new Font("宋体", (float)Math.Max(1, s / 15));
 
             // 真正产生的统计图则移除以下水印
             if (!blReg)

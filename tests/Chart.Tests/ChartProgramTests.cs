@@ -385,6 +385,16 @@ public class ChartProgramTests : IDisposable
     }
 
     [Fact]
+    public void TrianglesNarrowerThanFifteenPixels_AreDrawn()
+    {
+        Choose("acE010302");
+        form.Controls.Find("TextA1", true)[0].Text = "1";
+        form.Controls.Find("TextA4", true)[0].Text = "10";
+        Press("cmdDrawChart");
+        Assert.True(Count(Picture, ColorTranslator.FromHtml(Colours[0]), 64) > 0);
+    }
+
+    [Fact]
     public void DrawWithNoNamedRows_SaysTheDataIsEmpty()
     {
         Press("cmdClearGrid");

@@ -57,13 +57,7 @@ namespace Siemens.Welrator.WinCC.DataMonitor.Chart
       }
       result.Rows.Add(dataRow);
       // The charts read the colour of each value column from row 1.
-      DataRow colorRow = result.NewRow();
-      string[] colors = { "Red", "Green", "Blue", "Orange", "Purple" };
-      for (int column = 1; column <= 5; column++)
-      {
-        colorRow[column] = colors[column - 1];
-      }
-      result.Rows.Add(colorRow);
+      result.Rows.Add(null, "Red", "Green", "Blue", "Orange", "Purple");
 
       return result;
     }
